@@ -176,7 +176,7 @@ namespace ValneTec
         // The history button needs both the license tier and the registry setting that does not
         // hide it; the state is refreshed after the dialog because the dialog can change that
         // setting.
-        bool canShowHistory = LicenseInfo.CurrentTier >= LicenseInfo.Tier.MINI;
+        bool canShowHistory = LicenseInfo.CurrentTier >= Tiers.MINI;
         bool canClipboardHistory = ValneTec.Utils.RegEdit.GetHideClipboardHistory();
 
         _toolbar7_ClipboardHistory.Enabled = (!canClipboardHistory) && canShowHistory;

@@ -1,7 +1,5 @@
 using PelneLia.Interop.Extensibility;
 using System.Windows.Forms;
-using OpenXMLUtils = Common.OpenXMLUtils;
-using ValneTec.Adapters;
 using ValneTec.Utils;
 using Newtonsoft.Json.Linq;
 using Microsoft.VisualBasic;

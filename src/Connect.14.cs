@@ -1,8 +1,5 @@
 using ValneTec.Forms;
 using ValneTec.Utils;
-using ValneTec.Utils.VBA;
-using ValneTec.Utils.Win32;
-using ValneTec.Utils.XSD;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Excel;
 using PelneLia.Interop.Extensibility;

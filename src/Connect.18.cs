@@ -112,33 +112,11 @@ namespace ValneTec
         #endregion        
         #region Objects
         private AddIn _AddIn;
-        //vba extensibility
-        private VBE _VBE;
         public const string CodeDirectoryName = "CodeList";
         private Setting setting;
-        private Dictionary<string, ContextMenuStrip> dicCodeLib;
 
-        private Window _wndSuperProjectExplorer;
-        private Window _wndSuperFindResults;
-        private Window _wndCodeFragment;
-        private Window _wndTabOrder;
-        private Window _wndCodeGenerator;
-        private UserControlCodeExplorer _ucProjectExplorer;
-        private UserControlFindResults _ucFindResults;
-        private UserControlCodeFragment _ucCodeFragment;
-        private UserControlTabOrder _ucTabOrder;
-        private UserControlCodeGenerator _ucCodeGenerator;
-        /// <summary>
-        /// These hold the previous message seen by each hook, so a change from one message to
-        /// another can be detected across calls.
-        /// </summary>
-        private uint oldMessage = 0;
-        private uint oldWndProc = 0;
-        private Dictionary<string, ContextMenuStrip> dicCustomCodeBuilder;
 
-        private IntPtr hwndVBA;
         
-        private Dictionary<uint, string> dicMsg;
         #endregion
 
         //This method gets called when the addin is instantiated
@@ -506,11 +484,7 @@ namespace ValneTec
         }
 
         #region Application name
-        public enum ApplicationType { Excel, Word, PowerPoint, Access, Outlook, Visio, Other }
 
-        public ApplicationType MainAppType;
-        private object _application;
-        public static string MainAppName;
 
         /// <summary>
         /// GetActiveObject throws when no running instance of that program is registered. Other

@@ -609,29 +609,29 @@ namespace ValneTec
             lstToolbar.Add(_toolbar6_CustomCode);
             lstToolbar.Add(_toolbar7_ClipboardHistory);
 
-            int maxRowIndex = ToolbarPosition.GetMaxRowIndex();
+            int maxRowIndex = RegEdit.GetMaxRowIndex();
             List<TBPos> lstPBPos = new List<TBPos>();
             TBPos tbPost;
 
-            tbPost = ToolbarPosition.GetTBPos(Toolbar.TB1_Utility);
+            tbPost = RegEdit.GetTBPos(Toolbar.TB1_Utility);
             lstPBPos.Add(tbPost);
 
-            tbPost = ToolbarPosition.GetTBPos(Toolbar.TB2_Basic);
+            tbPost = RegEdit.GetTBPos(Toolbar.TB2_Basic);
             lstPBPos.Add(tbPost);
 
-            tbPost = ToolbarPosition.GetTBPos(Toolbar.TB3_Experienced);
+            tbPost = RegEdit.GetTBPos(Toolbar.TB3_Experienced);
             lstPBPos.Add(tbPost);
 
-            tbPost = ToolbarPosition.GetTBPos(Toolbar.TB4_CodeBuilders);
+            tbPost = RegEdit.GetTBPos(Toolbar.TB4_CodeBuilders);
             lstPBPos.Add(tbPost);
 
-            tbPost = ToolbarPosition.GetTBPos(Toolbar.TB5_NewCustom);
+            tbPost = RegEdit.GetTBPos(Toolbar.TB5_NewCustom);
             lstPBPos.Add(tbPost);
 
-            tbPost = ToolbarPosition.GetTBPos(Toolbar.TB6_Custom);
+            tbPost = RegEdit.GetTBPos(Toolbar.TB6_Custom);
             lstPBPos.Add(tbPost);
 
-            tbPost = ToolbarPosition.GetTBPos(Toolbar.TB7_Clipboard);
+            tbPost = RegEdit.GetTBPos(Toolbar.TB7_Clipboard);
             lstPBPos.Add(tbPost);
 
             List<int> lstLeftPos = new List<int>();

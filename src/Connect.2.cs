@@ -5,16 +5,9 @@ using ValneTec.Utils;
 using VBIDE = PelneLia.Interop.VBAExtensibility;
 using Microsoft.Office.Interop.Excel;
 
+namespace ValneTec;
 public partial class Connect
 {
-    public struct PaneSelection
-    {
-        public VBIDE.CodePane pane;
-        public int startline;
-        public int startcolumn;
-        public int endline;
-        public int endcolumn;
-    }
 
     // <summary>
     // Method Name : InsertConsoleDetails
@@ -143,7 +136,7 @@ public partial class Connect
                 {
                     if (_VBE == null) return;
                     // History is recorded only while activated and at Trial tier or higher.
-                    if (bActivated && ValneTec.Utils.LicenseInfo.CurrentTier >= LicenseTier.Trial) {
+                    if (bActivated && ValneTec.Utils.LicenseInfo.CurrentTier >= Tiers.Trial) {
                         VBIDE.CodePane pane = _VBE.ActiveCodePane;
                         if (pane != null) {
                             PaneSelection ps = new PaneSelection();

@@ -19,8 +19,6 @@ using System.Xml.Linq;
 using ValneTec.Forms;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ValneTec.Modules;
-using static ValneTec.Utils.ChangeFolderPathHyperlinks;
 
 namespace ValneTec
 {

@@ -8,6 +8,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using PelneLia.Interop.Extensibility;
 
+namespace ValneTec;
 public partial class Connect: IDTExtensibility2
 {
     private void RunExcelNamedRanges(Workbook wb, Workbook newWB, Worksheet wsOut, ValneTec.Utils.LogFile logfile)

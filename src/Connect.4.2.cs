@@ -12,27 +12,9 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.Compatibility;
 using Newtonsoft.Json;
 using ValneTec.Properties;
-using ValneTec.Util;
 using ValneTec.Utils;
-using ValneTec.Constants;
-using ValneTec.FullHierarchys;
-using ValneTec.StringFactorys;
-using ValneTec.JsonClasses;
-using ValneTec.MyCustomCodeBuilders;
-using ValneTec.MyCustomCodeSearchers;
-using ValneTec.CodeFragmentWindowSetups;
-using ValneTec.LibraryModules;
-using ValneTec.CustomInputWindows;
-using ValneTec.ClipboardHistroyModules;
-using ValneTec.JsonControllers;
-using ValneTec.CommandBarControlControllers;
-using ValneTec.JsonDocMakerNameSpace;
-using ValneTec.HtmlHelpNameSpace;
-using ValneTec.PostBuildCode;
-using ValneTec.HelpNameSpace;
 using PelneLia.Interop.Extensibility;
 using Microsoft.Office.Core;
-using VBIDE;
 using Vbide = VBIDE;
 using Excel = Microsoft.Office.Interop.Excel;
 using Word = Microsoft.Office.Interop.Word;
@@ -136,7 +118,7 @@ namespace ValneTec
             ForsLoopsFolder2 = Path.Combine(CodeFolderDirectoryName, MainAppName, Resources.ForsLoops);
             // The host-specific Ifs folder is used only when the XML lists it and the host is an
             // application. Otherwise the generic Ifs folder is used.
-            IfsFolder = (bools_exist3&&MainAppType==Enum_Type.App) ? Path.Combine(CodeFolderDirectoryName, MainAppName, Resources.Ifs) : Path.Combine(CodeFolderDirectoryName, GenericFolder, Resources.Ifs);
+            IfsFolder = (bools_exist3&&MainAppType==ApplicationType.Excel) ? Path.Combine(CodeFolderDirectoryName, MainAppName, Resources.Ifs) : Path.Combine(CodeFolderDirectoryName, GenericFolder, Resources.Ifs);
 
             EventFolder = Path.Combine(CodeFolderDirectoryName, MainAppName, Resources.Events);
             TablesFolder = Path.Combine(CodeFolderDirectoryName, MainAppName, Resources.Tables);

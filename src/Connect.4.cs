@@ -29,6 +29,7 @@ using StringReader = System.IO.StringReader;
 using ValneTec.Properties;
 using Type = System.Type;
 
+namespace ValneTec;
 public partial class Connect : PelneLia.Interop.Extensibility.IDTExtensibility2
 {
     public VBE GetVBE()

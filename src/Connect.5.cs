@@ -13,6 +13,7 @@ using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Excel;
 using Office = Microsoft.Office.Core;
 
+namespace ValneTec;
 public partial class Connect : IDTExtensibility2
 {
 	public string GetIndentCode(

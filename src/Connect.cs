@@ -8,6 +8,7 @@ using Microsoft.Office.Core;
 using PelneLia.Interop.Extensibility;
 
 
+namespace ValneTec;
 public partial class Connect : IDTExtensibility2
 {
 	/// <summary>
@@ -26,7 +27,7 @@ public partial class Connect : IDTExtensibility2
 			// objects; bActivated and the tier are read at key-press time, not at registration.
 			ValneTec.Utils.UIThreadExecutor.Execute(delegate
 			{
-				if (bActivated && ValneTec.Utils.LicenseInfo.CurrentTier >= ValneTec.Utils.PermissionTier.Pro)
+				if (bActivated && ValneTec.Utils.LicenseInfo.CurrentTier >= ValneTec.Utils.Tiers.Pro)
 				{
 					CommentClick();
 				}
@@ -45,7 +46,7 @@ public partial class Connect : IDTExtensibility2
 		{
 			ValneTec.Utils.UIThreadExecutor.Execute(delegate
 			{
-				if (bActivated && ValneTec.Utils.LicenseInfo.CurrentTier >= ValneTec.Utils.PermissionTier.Basic)
+				if (bActivated && ValneTec.Utils.LicenseInfo.CurrentTier >= ValneTec.Utils.Tiers.Basic)
 				{
 					Procedure();
 				}
@@ -80,7 +81,7 @@ public partial class Connect : IDTExtensibility2
 		{
 			ValneTec.Utils.UIThreadExecutor.Execute(delegate
 			{
-				if (bActivated && ValneTec.Utils.LicenseInfo.CurrentTier >= ValneTec.Utils.PermissionTier.Pro)
+				if (bActivated && ValneTec.Utils.LicenseInfo.CurrentTier >= ValneTec.Utils.Tiers.Pro)
 				{
 					try
 					{
@@ -107,7 +108,7 @@ public partial class Connect : IDTExtensibility2
 		{
 			ValneTec.Utils.UIThreadExecutor.Execute(delegate
 			{
-				if (bActivated && ValneTec.Utils.LicenseInfo.CurrentTier >= ValneTec.Utils.PermissionTier.Pro)
+				if (bActivated && ValneTec.Utils.LicenseInfo.CurrentTier >= ValneTec.Utils.Tiers.Pro)
 				{
 					try
 					{
@@ -137,7 +138,7 @@ public partial class Connect : IDTExtensibility2
 		{
 			ValneTec.Utils.UIThreadExecutor.Execute(delegate
 			{
-				if (bActivated && ValneTec.Utils.LicenseInfo.CurrentTier >= ValneTec.Utils.PermissionTier.Pro)
+				if (bActivated && ValneTec.Utils.LicenseInfo.CurrentTier >= ValneTec.Utils.Tiers.Pro)
 				{
 					try
 					{
@@ -166,7 +167,7 @@ public partial class Connect : IDTExtensibility2
 		{
 			ValneTec.Utils.UIThreadExecutor.Execute(delegate
 			{
-				if (bActivated && ValneTec.Utils.LicenseInfo.CurrentTier >= ValneTec.Utils.PermissionTier.Pro)
+				if (bActivated && ValneTec.Utils.LicenseInfo.CurrentTier >= ValneTec.Utils.Tiers.Pro)
 				{
 					try
 					{
@@ -195,7 +196,7 @@ public partial class Connect : IDTExtensibility2
 		{
 			ValneTec.Utils.UIThreadExecutor.Execute(delegate
 			{
-				if (bActivated && ValneTec.Utils.LicenseInfo.CurrentTier >= ValneTec.Utils.PermissionTier.Pro)
+				if (bActivated && ValneTec.Utils.LicenseInfo.CurrentTier >= ValneTec.Utils.Tiers.Pro)
 				{
 					try
 					{
@@ -223,7 +224,7 @@ public partial class Connect : IDTExtensibility2
 		{
 			ValneTec.Utils.UIThreadExecutor.Execute(delegate
 			{
-				if (bActivated && ValneTec.Utils.LicenseInfo.CurrentTier >= ValneTec.Utils.PermissionTier.Pro)
+				if (bActivated && ValneTec.Utils.LicenseInfo.CurrentTier >= ValneTec.Utils.Tiers.Pro)
 				{
 					try
 					{

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Xml;
 using ValneTec.Utils;
 using System.IO;
-using whats_new_base;
 
 
 namespace ValneTec.Forms

@@ -472,7 +472,7 @@ namespace ValneTec.Forms
             string strItem = "wb.Name";
             string crtValue = criteria.CrtValue;
 
-            if (criteria.CrtIndex == (int)Enum_Criteria_Item_Workbook.ByName)
+            if (criteria.CrtIndex == (int)Enum_Criteria_Item_WorkBook.ByName)
             {
                 switch ((Enum_Comparison_Name)(criteria.CmpIndex))
                 {
@@ -502,18 +502,18 @@ namespace ValneTec.Forms
                         break;
                 }
             }
-            else if (criteria.CrtIndex == (int)Enum_Criteria_Item_Workbook.ByOtherBook)
+            else if (criteria.CrtIndex == (int)Enum_Criteria_Item_WorkBook.ByOtherBook)
             {
                 // This skips the workbook that holds the running macro. ActiveBook below instead
                 // skips whichever workbook is active when the macro runs.
                 strCode = strItem + " <> ThisWorkbook.Name";
             }
-            else if (criteria.CrtIndex == (int)Enum_Criteria_Item_Workbook.ActiveBook)
+            else if (criteria.CrtIndex == (int)Enum_Criteria_Item_WorkBook.ActiveBook)
             {
                 strCode = strItem + " <> ActiveWorkbook.Name";
             }
             // This criteria is not used
-            else if (criteria.CrtIndex == (int)Enum_Criteria_Item_Workbook.ByPosition)
+            else if (criteria.CrtIndex == (int)Enum_Criteria_Item_WorkBook.ByPosition)
             {
                 strCode = "";
             }

@@ -16,7 +16,6 @@ namespace ValneTec.Forms
     {
         #region ................ 生成条件语句 ................
 
-        delegate bool DelegateAddCodeForAction(UserCtrl.LoopAction loopAction, int ns);
         
         /// <summary>
         /// 生成地址类的条件语句

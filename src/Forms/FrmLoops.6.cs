@@ -1,4 +1,3 @@
-using ValneTec.CodeGen;
 using ValneTec.UserCtrl;
 using ValneTec.Utils;
 using System;

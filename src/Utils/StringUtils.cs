@@ -102,7 +102,7 @@ namespace ValneTec.Utils
         /// case-insensitive. Maps are built on first use, and unknown text returns the listed
         /// default rather than throwing. A null value throws on ToLower.
         /// </summary>
-        public static Enum_Loops GetEnumLoopFromString(string value)
+        public static Enum_Loops GetEnumLoopFromString(this string value)
         {
             value = value.ToLower();
             if (loopMap == null)
@@ -123,7 +123,7 @@ namespace ValneTec.Utils
                     return Enum_Loops.Cells;
         }
 
-        public static Enum_Actions_Cell GetEnumActionCellFromString(string value)
+        public static Enum_Actions_Cell GetEnumActionCellFromString(this string value)
         {
             value = value.ToLower();
             if (actionCellMap == null)
@@ -158,7 +158,7 @@ namespace ValneTec.Utils
             else
                 return Enum_Actions_Cell.DoNothing;
         }
-        public static Enum_Criteria_Item_Cell GetEnumCriteriaCellFromString(string value)
+        public static Enum_Criteria_Item_Cell GetEnumCriteriaCellFromString(this string value)
         {
             value = value.ToLower();
             if (criteriaCellMap == null)
@@ -190,7 +190,7 @@ namespace ValneTec.Utils
             else
                 return Enum_Criteria_Item_Cell.Value;
         }
-        public static Enum_Actions_Row GetEnumActionRowFromString(string value)
+        public static Enum_Actions_Row GetEnumActionRowFromString(this string value)
         {
             value = value.ToLower();
             if (actionRowMap == null)
@@ -215,7 +215,7 @@ namespace ValneTec.Utils
             else
                 return Enum_Actions_Row.DoNothing;
         }
-        public static Enum_Actions_Column GetEnumActionColumnFromString(string value)
+        public static Enum_Actions_Column GetEnumActionColumnFromString(this string value)
         {
             value = value.ToLower();
             if (actionColumnMap == null)
@@ -240,7 +240,7 @@ namespace ValneTec.Utils
             else
                 return Enum_Actions_Column.DoNothing;
         }
-        public static Enum_Criteria_Item_RowsAndColumns GetEnumCriteriaRowAndColumnFromString(string value)
+        public static Enum_Criteria_Item_RowsAndColumns GetEnumCriteriaRowAndColumnFromString(this string value)
         {
             value = value.ToLower();
             if (criteriaRowAndColumnMap == null)
@@ -261,7 +261,7 @@ namespace ValneTec.Utils
             else
                 return Enum_Criteria_Item_RowsAndColumns.Value;
         }
-        public static Enum_Actions_Sheet GetEnumActionSheetFromString(string value)
+        public static Enum_Actions_Sheet GetEnumActionSheetFromString(this string value)
         {
             value = value.ToLower();
             if (actionSheetMap == null)
@@ -295,7 +295,7 @@ namespace ValneTec.Utils
                 return Enum_Actions_Sheet.DoNothing;
         }
 
-        public static Enum_Actions_Sheet_ForSelectBox GetEnumActionSheetSBFromString(string value)
+        public static Enum_Actions_Sheet_ForSelectBox GetEnumActionSheetSBFromString(this string value)
         {
             value = value.ToLower();
             if (actionSheetSBMap == null)
@@ -325,7 +325,7 @@ namespace ValneTec.Utils
             else
                 return Enum_Actions_Sheet_ForSelectBox.DoNothing;
         }
-        public static Enum_Criteria_Item_Sheet GetEnumCriteriaSheetFromString(string value)
+        public static Enum_Criteria_Item_Sheet GetEnumCriteriaSheetFromString(this string value)
         {
             value = value.ToLower();
             if (criteriaSheetMap == null)
@@ -346,7 +346,7 @@ namespace ValneTec.Utils
                 return Enum_Criteria_Item_Sheet.SheetByName;
         }
 
-        public static Enum_Actions_Workbook GetEnumActionWorkbookFromString(string value)
+        public static Enum_Actions_Workbook GetEnumActionWorkbookFromString(this string value)
         {
             value = value.ToLower();
             if (actionWorkbookMap == null)
@@ -368,7 +368,7 @@ namespace ValneTec.Utils
             else
                 return Enum_Actions_Workbook.DoNothing;
         }
-        public static Enum_Criteria_Item_WorkBook GetEnumCriteriaWorkbookFromString(string value)
+        public static Enum_Criteria_Item_WorkBook GetEnumCriteriaWorkbookFromString(this string value)
         {
             value = value.ToLower();
             if (criteriaWorkbookMap == null)
@@ -386,7 +386,7 @@ namespace ValneTec.Utils
             else
                 return Enum_Criteria_Item_WorkBook.Name;
         }
-        public static Enum_Actions_Shape GetEnumActionShapeFromString(string value)
+        public static Enum_Actions_Shape GetEnumActionShapeFromString(this string value)
         {
             value = value.ToLower();
             if (actionShapeMap == null)
@@ -406,7 +406,7 @@ namespace ValneTec.Utils
             else
                 return Enum_Actions_Shape.DoNothing;
         }
-        public static Enum_Criteria_Item_Shape GetEnumCriteriaShapeFromString(string value)
+        public static Enum_Criteria_Item_Shape GetEnumCriteriaShapeFromString(this string value)
         {
             value = value.ToLower();
             if (shapeMap == null)
@@ -428,7 +428,7 @@ namespace ValneTec.Utils
         /// <summary>
         /// The value is wrapped as is, and inner quotes are not doubled.
         /// </summary>
-        public static string PutQuote(string value = "")
+        public static string PutQuote(this string value)
         {
             if (value == "")
                 return "\"\"";
@@ -468,16 +468,16 @@ namespace ValneTec.Utils
         /// <summary>
         /// For example, AddCode("a", "b") gives "a" + 4 spaces + "b" + one newline.
         /// </summary>
-        public static string AddCode(string code1, string code2, int spacecount = 4, int linespace = 1)
+        public static string AddCode(this string code1, string code2, int spacecount = 4, int linespace = 1, bool useNewLine = true)
         {
-            return code1 + StringUtils.Space(spacecount) + code2 + StringUtils.LineSpace(linespace);
+            return code1 + StringUtils.Space(spacecount) + code2 + StringUtils.LineSpace(useNewLine ? linespace : 0);
         }
 
         /// <summary>
         /// Both "\r\n" and "\n" endings are accepted, and empty entries are kept so that blank
         /// lines survive.
         /// </summary>
-        public static string[] GetLines(string value)
+        public static string[] GetLines(this string value)
         {
             return value.Split(new String[] { "\r\n", "\n" }, StringSplitOptions.None);
         }
@@ -928,7 +928,7 @@ namespace ValneTec.Utils
         /// <summary>
         /// Uses the current culture, so separators such as "1,5" depend on locale.
         /// </summary>
-        public static bool IsNumeric(string value)
+        public static bool IsNumeric(this string value)
         {
             if (double.TryParse(value, out double result))
                 return true;
@@ -1482,7 +1482,7 @@ namespace ValneTec.Utils
         /// Matches anywhere in the text after "$" is removed, so "Sheet1!A1" and "A1:D10" both
         /// pass.
         /// </summary>
-        public static bool IsExcelRangeString(string strRange)
+        public static bool IsExcelRangeString(this string strRange)
         {
             strRange = strRange.Replace("$", "");
             // Regex to check range string like "A1:D10
@@ -1566,7 +1566,7 @@ namespace ValneTec.Utils
         /// Any other text is read as a braced list. A null workbook or active sheet yields an empty
         /// list.
         /// </summary>
-        public static List<String> GetListFromInitialValue(string strInitialValue, Workbook workbook)
+        public static List<String> GetListFromInitialValue(this string strInitialValue, Workbook workbook)
         {
             List<String> ret_list = new List<string>();
 
@@ -1681,7 +1681,7 @@ namespace ValneTec.Utils
             return value.Split(';').ToArray<String>();
         }
 
-        public static String[] SplitByColon(String value)
+        public static String[] SplitByColon(this String value)
         {
             return value.Split(':').ToArray<String>();
         }
@@ -1736,7 +1736,7 @@ namespace ValneTec.Utils
         /// Splits at the first digit like SplitCell, and then the letters must be a valid column
         /// and the rest a valid row.
         /// </summary>
-        public static Boolean IsCell(String value)
+        public static Boolean IsCell(this String value)
         {
             value = value.Trim();
 
@@ -1793,7 +1793,7 @@ namespace ValneTec.Utils
         /// Only digits are allowed. An empty string fails TryParse, leaves number at 0 and returns
         /// false.
         /// </summary>
-        public static Boolean IsRow(String value)
+        public static Boolean IsRow(this String value)
         {
             long number;
             foreach (char i in value)
@@ -1827,7 +1827,7 @@ namespace ValneTec.Utils
         /// Accepts one to three English letters, case-insensitive. Three-letter names are compared
         /// letter by letter against "XFD".
         /// </summary>
-        public static Boolean IsCol(String value)
+        public static Boolean IsCol(this String value)
         {
 
             if (value == "")

@@ -14,7 +14,7 @@ using Microsoft.VisualBasic.MyServices;
 using Microsoft.VisualBasic.MyServices.Internal;
 using Newtonsoft.Json;
 
-namespace PelneLia.AddIns
+namespace ValneTec
 {
     /// <summary>
     /// The object for implementing an Add-in.
