@@ -57,7 +57,7 @@ namespace ValneTec
                 catch { }
                 // This runs even when Delete threw, so the runtime wrapper is always released.
                 // Because the field is passed by ref, the caller's field is then set to null.
-                Marshal.ReleaseComObject(button);
+                if (Marshal.IsComObject(button)) Marshal.ReleaseComObject(button);
                 button = null;
                 LogFile.WriteLineEx("DeleteCommandBarButton successfully Done: " + btncaption);
             }
@@ -69,7 +69,7 @@ namespace ValneTec
             {
                 // Unlike the button version, a failure here is not caught and reaches the caller.
                 popup.Delete();
-                Marshal.ReleaseComObject(popup);
+                if (Marshal.IsComObject(popup)) Marshal.ReleaseComObject(popup);
                 popup = null;
             }
         }
@@ -89,7 +89,7 @@ namespace ValneTec
                     .RemoveEventHandler(combobox, handler);
 
                 combobox.Delete();
-                Marshal.ReleaseComObject(combobox);
+                if (Marshal.IsComObject(combobox)) Marshal.ReleaseComObject(combobox);
                 combobox = null;
             }
         }
@@ -109,7 +109,7 @@ namespace ValneTec
                 if (mnu != null)
                 {
                     mnu.Delete();
-                    Marshal.ReleaseComObject(mnu);
+                    if (Marshal.IsComObject(mnu)) Marshal.ReleaseComObject(mnu);
                     mnu = null;
                 }
             }
@@ -125,7 +125,7 @@ namespace ValneTec
                 popup.Visible = false;
                 _listControls.Remove(popup);
                 popup.Delete();
-                Marshal.ReleaseComObject((popup));
+                if (Marshal.IsComObject(popup)) Marshal.ReleaseComObject((popup));
                 popup = null;
             }
         }
@@ -504,7 +504,7 @@ namespace ValneTec
                 SetButtonTag(_buttonMenuEvents, "[" + EventFolder + "]");
 
             if (customCodeXmlManager.DirectoryExistsInXml(ExportFolder))
-                SetButtonTag(_buttonMenuEvents, "[" + ExportFolder + "]");
+                SetButtonTag(_buttonMenuExport, "[" + ExportFolder + "]");
 
             if (customCodeXmlManager.DirectoryExistsInXml(EmailSendFolder))
                 SetButtonTag(_buttonMenuEmailSend, "[" + EmailSendFolder + "]");

@@ -217,7 +217,7 @@ namespace ValneTec.Forms
 
             try
             {
-                strResult = await Github.GetResponseString(item.Contents_Url);
+                strResult = await Github.GetResponseString(item.Contents_Url.Replace("{+path}", ""));
             }
             catch (Exception ex)
             {

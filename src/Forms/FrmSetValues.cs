@@ -46,6 +46,35 @@ namespace ValneTec.Forms
 
         //------------------------------------------------------------------------------
         #region Public Interface
+        public FrmSetValues(FrmUserFormBuilder dlgUserFormBuilder, int nColumnIndex, string strType,
+            string strOldValue, Connect connect, Excel.Workbook workbook, int nListIndex)
+        {
+            this.dlgUserFormBuilder = dlgUserFormBuilder;
+            this.nColumnIndex = nColumnIndex;
+            this.strType = strType;
+            this.connect = connect;
+            this.workbook = workbook;
+            this.nListIndex = nListIndex;
+            InitializeComponent();
+
+            // An old value that is a range address fills the range box; otherwise the box shows
+            // the current selection and a braced list goes into the value lines.
+            bIsOldValueRange = !strOldValue.Trim().StartsWith("{") && strOldValue.IsExcelRangeString();
+            bDisableChanged = true;
+            if (bIsOldValueRange)
+            {
+                strRange = strOldValue.Trim();
+                txtRange.Text = strRange;
+            }
+            else
+            {
+                UpdateRangeText(workbook);
+                InitValues(strOldValue);
+            }
+            bDisableChanged = false;
+            ResetInitialValue();
+        }
+
         public void ShowDlgModal(Form parent, bool bOnlyRange = false)
         {
             // The dialog is shown modelessly first, so the panel visibility set below applies to

@@ -592,7 +592,7 @@ namespace ValneTec.UserCtrl
                 }
             }
             else if (loopType == Utils.Enum_Loops.Shapes
-                && idx == (int)Utils.Enum_Actions_Object.Scale)
+                && idx == (int)Utils.Enum_Actions_Shape.Scale)
             {
                 lblValue.Text = "Scale";
                 txtValue.Width = 85;
@@ -803,9 +803,9 @@ namespace ValneTec.UserCtrl
                         || (loopType == Utils.Enum_Loops.Sheets  && idx == (int)Utils.Enum_Actions_Sheet.Macro)
                         || (loopType == Utils.Enum_Loops.Workbooks && idx == (int)Utils.Enum_Actions_Workbook.Macro)
                         || (loopType == Utils.Enum_Loops.PivotTables && idx == (int)Utils.Enum_Actions_PivotTable.Macro)
-                        || (loopType == Utils.Enum_Loops.Shapes  && idx == (int)Utils.Enum_Actions_Object.Macro)
-                        || (loopType == Utils.Enum_Loops.Charts && idx == (int)Utils.Enum_Actions_Chart.Macro)
-                        || (loopType == Utils.Enum_Loops.Tables && idx == (int)Utils.Enum_Actions_Table.Macro)
+                        || (loopType == Utils.Enum_Loops.Shapes  && idx == (int)Utils.Enum_Actions_Shape.Macro)
+                        || (loopType == Utils.Enum_Loops.Charts && idx == (int)Utils.Enum_Actions_Object.Macro)
+                        || (loopType == Utils.Enum_Loops.Tables && idx == (int)Utils.Enum_Actions_Object.Macro)
                         || (loopType == Utils.Enum_Loops.Numbers    && idx == (int)Utils.Enum_Actions_Number.Macro)
                         || (loopType == Utils.Enum_Loops.ArrayItems && idx == (int)Utils.Enum_Actions_ArrayItem.Macro)
                         || (loopType == Utils.Enum_Loops.ExternalLinks && idx == (int)Utils.Enum_Actions_ExternalLinks.Macro)
@@ -860,7 +860,7 @@ namespace ValneTec.UserCtrl
 
                     }
                     else if (loopType == Utils.Enum_Loops.Shapes
-                        && idx == (int)Utils.Enum_Actions_Object.Scale)
+                        && idx == (int)Utils.Enum_Actions_Shape.Scale)
                     {
                         tblMain.ColumnStyles[CI_Action].SizeType = SizeType.Percent;
                         tblMain.ColumnStyles[CI_Action].Width = 35;

@@ -11,8 +11,8 @@ namespace ValneTec.Utils
     /// </summary>
     class CsWebRequest
     {
-        static readonly string ValneTec_Backend_API_URL = $"https://www.license-backend.example/php/license.php";
-        static readonly string ValneTec_Version_API_URL = $"https://www.license-backend.example/php/version.php";
+        static string ValneTec_Backend_API_URL => RegEdit.GetValue(RegEdit.LicenseServiceURL, $"https://www.license-backend.example/php/license.php");
+        static string ValneTec_Version_API_URL => RegEdit.GetValue(RegEdit.VersionServiceURL, $"https://www.license-backend.example/php/version.php");
 
         /// <summary>
         /// Sends an HTTP request to the specified URL with the provided parameters and returns the response as a string.
@@ -193,7 +193,7 @@ namespace ValneTec.Utils
         /// <returns>The most recent version number as a string.</returns>
         public static string GetProductVersion(string product)
         {
-            // The default is kept only when the request, the parse or the read of "ver" throws.
+            // The default is kept when the request, the parse or the read of "ver" fails.
             // The error goes to the console and is not rethrown.
             var ver = "1.0.0.0";
 
@@ -206,7 +206,7 @@ namespace ValneTec.Utils
                 var result = GetRequest(dicBody, ValneTec_Version_API_URL, "POST");
 
                 dynamic json = Newtonsoft.Json.JsonConvert.DeserializeObject(result);
-                ver = (string)json["ver"];
+                ver = (string)json["ver"] ?? ver;
             }
             catch (Exception ex)
             {

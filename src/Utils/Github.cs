@@ -75,8 +75,8 @@ namespace ValneTec.Utils
 
     public class Github
     {
-        public static string APIURL = "https://api.github.com";
-        private static readonly string URL_Search = "https://api.github.com/search/repositories";
+        public static string APIURL => RegEdit.GetValue(RegEdit.GithubAPIURL, "https://api.github.com");
+        private static string URL_Search => APIURL + "/search/repositories";
         public static async Task<WebResponse> GetResponse(string url)
         {
             // ServicePointManager is process-wide, so these settings apply to every later request

@@ -103,6 +103,14 @@ namespace ValneTec.Utils
         public static string SaleLastShownDate = "SaleLastShownDate";
         public static string HideClipboardHistory = "HideClipboardHistory";
         public static string MarkWrongTabIndex = "MarkWrongTabIndex";
+        /// <summary>
+        /// The addresses of the licence service, the version service and the GitHub API. Each
+        /// reader passes its own address as the default, so a run or a test can point the add-in
+        /// at a stand-in on this machine by setting these values.
+        /// </summary>
+        public static string LicenseServiceURL = "LicenseServiceURL";
+        public static string VersionServiceURL = "VersionServiceURL";
+        public static string GithubAPIURL = "GithubAPIURL";
 
         /// <summary>
         /// Reads an add-in value from RegPathName. The catch also covers a null result, so callers

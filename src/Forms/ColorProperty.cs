@@ -1,0 +1,13 @@
+namespace ValneTec.Forms
+{
+    /// <summary>
+    /// Which colour of the selected controls a colour picker of the UserForm builder edits.
+    /// </summary>
+    public enum ColorProperty
+    {
+        BackColor,
+        BorderColor,
+        ForeColor,
+        HoverColor,
+    }
+}
