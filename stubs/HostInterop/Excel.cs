@@ -5,6 +5,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
+using PelneLia.Interop.VBAExtensibility;
 using VBE = PelneLia.Interop.VBAExtensibility.VBE;
 using VBProject = PelneLia.Interop.VBAExtensibility.VBProject;
 
@@ -56,8 +57,6 @@ namespace Microsoft.Office.Interop.Excel
 
     public class ApplicationClass : Application
     {
-        private dynamic selection;
-
         /// <summary>An Excel without workbooks; <paramref name="vbe"/> is the editor its VBE hands out.</summary>
         public ApplicationClass(VBE vbe = null)
         {
@@ -78,11 +77,11 @@ namespace Microsoft.Office.Interop.Excel
         public XlCalculation Calculation { get; set; } = XlCalculation.xlCalculationAutomatic;
         public int AutomationSecurity { get; set; } = 1;
 
-        /// <summary>What is selected: a Range (A1 of the active sheet until something else is set) or a Shape.</summary>
+        /// <summary>What is selected on the active sheet: a Range (A1 until something else is set) or a Shape.</summary>
         public dynamic Selection
         {
-            get => selection ?? ActiveSheet?.get_Range("A1");
-            set => selection = value;
+            get => ActiveWorkbook?.ActiveSheet is Worksheet ws ? ws.Selected ?? ws.get_Range("A1") : null;
+            set => ((Worksheet)ActiveWorkbook.ActiveSheet).Selected = value;
         }
 
         public Range ActiveCell => Selection is Range r ? r.Cells[1, 1] : ActiveSheet?.get_Range("A1");
@@ -112,17 +111,28 @@ namespace Microsoft.Office.Interop.Excel
         public Workbook this[object Index] => Items.Find(list, Index, w => w.Name);
         public IEnumerator GetEnumerator() => list.GetEnumerator();
 
-        /// <summary>A new workbook "BookN" with one sheet; it becomes the active workbook.</summary>
-        public Workbook Add() => Add("Book" + (made + 1), null, "Sheet1");
+        /// <summary>
+        /// A new workbook "BookN" with one sheet, and its own project "VBAProject" in the VBE; it becomes the
+        /// active workbook.
+        /// </summary>
+        public Workbook Add()
+        {
+            VBProjectClass project = null;
+            if (app.VBE is VBEClass vbe)
+                vbe.VBProjectsList.Items.Add(project = new VBProjectClass(vbe, "VBAProject"));
+            return Add("Book" + (made + 1), project, "Sheet1");
+        }
 
         /// <summary>
-        /// For the host: a workbook named <paramref name="name"/> whose VBProject is <paramref name="vbProject"/>,
-        /// with one sheet per name (code names Sheet1, Sheet2, …); it becomes the active workbook.
+        /// For the host: a workbook named <paramref name="name"/> whose VBProject is <paramref name="vbProject"/>
+        /// (it gets the document modules ThisWorkbook, Sheet1, … that it lacks), with one sheet per name (code
+        /// names Sheet1, Sheet2, …); it becomes the active workbook.
         /// </summary>
         public Workbook Add(string name, VBProject vbProject = null, params string[] sheetNames)
         {
             made++;
             var wb = new Workbook(app, name, vbProject);
+            wb.AddDocumentModule(wb.CodeName);
             foreach (string s in sheetNames)
                 wb.Sheets.Append(s);
             list.Add(wb);
@@ -141,10 +151,21 @@ namespace Microsoft.Office.Interop.Excel
             Sheets = new Sheets(this);
         }
 
+        private string path = "";
+
         public Application Application { get; }
         public string Name { get; }
-        /// <summary>The folder it was saved in; "" while never saved (the host sets it).</summary>
-        public string Path { get; set; } = "";
+
+        /// <summary>The folder it was saved in; "" while never saved (the host sets it, and so the project's FileName).</summary>
+        public string Path
+        {
+            get => path;
+            set
+            {
+                path = value;
+                if (VBProject is VBProjectClass p) p.FileName = value == "" ? "" : value + "\\" + Name;
+            }
+        }
         public string CodeName => "ThisWorkbook";
         public VBProject VBProject { get; }
         public Sheets Sheets { get; }
@@ -152,6 +173,17 @@ namespace Microsoft.Office.Interop.Excel
         public dynamic ActiveSheet { get; internal set; }
         public Names Names { get; } = new Names();
         public Styles Styles { get; } = new Styles();
+
+        // Excel keeps one document module per workbook and sheet in the workbook's project.
+        internal void AddDocumentModule(string codeName)
+        {
+            if (!(VBProject is VBProjectClass p)) return;
+            foreach (VBComponent c in p.VBComponents)
+                if (c.Name == codeName) return;
+            VBComponent selected = p.Parent.SelectedVBComponent;
+            p.VBComponentsList.Add(vbext_ComponentType.vbext_ct_Document, codeName);
+            p.Parent.SelectedVBComponent = selected;
+        }
     }
 
     public class Sheets : IEnumerable
@@ -170,6 +202,7 @@ namespace Microsoft.Office.Interop.Excel
         public dynamic Add()
         {
             var ws = new Worksheet(wb, "Sheet" + ++made);
+            wb.AddDocumentModule(ws.CodeName);
             list.Insert(wb.ActiveSheet == null ? list.Count : list.IndexOf(wb.ActiveSheet), ws);
             wb.ActiveSheet = ws;
             return ws;
@@ -178,6 +211,7 @@ namespace Microsoft.Office.Interop.Excel
         internal void Append(string name)
         {
             var ws = new Worksheet(wb, "Sheet" + ++made) { Name = name };
+            wb.AddDocumentModule(ws.CodeName);
             list.Add(ws);
             if (wb.ActiveSheet == null) wb.ActiveSheet = ws;
         }
@@ -187,6 +221,7 @@ namespace Microsoft.Office.Interop.Excel
     {
         internal readonly Workbook Workbook;
         internal readonly Dictionary<(int Row, int Column), Cell> Store = new Dictionary<(int, int), Cell>();
+        internal object Selected;
 
         internal Worksheet(Workbook wb, string codeName)
         {

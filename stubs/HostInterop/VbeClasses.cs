@@ -1,15 +1,11 @@
-// Stand-in for the host's object model: the VBA editor itself, in memory. VBEClass is the editor
-// (one project "VBAProject" with a standard module "Module1", its main window, windows and
-// command bars); code modules hold real VBA text and find procedures in it.
+// Stand-in for the host's object model: the VBA editor itself, in memory. VBEClass is the editor:
+// one project "VBAProject" with a standard module "Module1" open in the active code pane, its
+// windows, and its command bars with the editor's own bars that the add-in uses.
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Microsoft.Office.Core;
-using MsForms = Microsoft.Vbe.Interop.Forms;
 
 namespace PelneLia.Interop.VBAExtensibility
 {
@@ -71,7 +67,8 @@ namespace PelneLia.Interop.VBAExtensibility
 
         /// <summary>
         /// The editor's own bars that the add-in reaches: the menu bar (Edit > Bookmarks), the
-        /// Standard toolbar, and the context menus of the code, project, immediate and form windows.
+        /// Standard toolbar, and the context menus of the code, project, immediate and form windows
+        /// (the project window's with its Import/Export/Remove items, and its Insert menu).
         /// </summary>
         void AddBuiltInBars()
         {
@@ -107,6 +104,8 @@ namespace PelneLia.Interop.VBAExtensibility
             CommandBarsList.Add("Immediate Window", MsoBarPosition.msoBarPopup);
             CommandBarsList.Add("MSForms", MsoBarPosition.msoBarPopup);
             CommandBarsList.Add("MSForms Control", MsoBarPosition.msoBarPopup);
+            CommandBarsList.Add("MSForms Control Group", MsoBarPosition.msoBarPopup);
+            CommandBarsList.Add("Project Window (Break)", MsoBarPosition.msoBarPopup);
 
             var project = CommandBarsList.Add("Project Window", MsoBarPosition.msoBarPopup);
             Button(project.Controls, "VBAProject Prop&erties...", null);

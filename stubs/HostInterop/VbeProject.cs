@@ -106,7 +106,12 @@ namespace PelneLia.Interop.VBAExtensibility
             var component = (VBComponentClass)VBComponent;
             Items.Remove(component);
             var vbe = Project.Parent;
-            if (component.Module.Pane != null) vbe.PaneClosed(component.Module.Pane);
+            foreach (var window in new[] { (WindowClass)component.Module.Pane?.Window, component.DesignerWindow })
+                if (window != null)
+                {
+                    window.Close();
+                    vbe.WindowsList.Items.Remove(window);
+                }
             if (vbe.SelectedVBComponent == component) vbe.SelectedVBComponent = Items.FirstOrDefault();
         }
 

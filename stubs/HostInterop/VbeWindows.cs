@@ -145,7 +145,8 @@ namespace PelneLia.Interop.VBAExtensibility
 
         public string Caption => CaptionSource != null ? CaptionSource() : caption;
         public vbext_WindowType Type { get; }
-        public int HWnd => Form == null ? 0 : (int)Form.Handle.ToInt64();
+        /// <summary>The form's handle; a window without a form of its own is shown in the main window.</summary>
+        public int HWnd => Form != null ? (int)Form.Handle.ToInt64() : this != vbe.MainWindow ? vbe.MainWindow.HWnd : 0;
 
         public bool Visible
         {

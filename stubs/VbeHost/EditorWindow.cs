@@ -174,6 +174,7 @@ namespace VbeHost
                 ToolStrip strip = new ToolStrip();
                 strip.Dock = DockStyle.Top;
                 strip.GripStyle = ToolStripGripStyle.Visible;
+                strip.LayoutStyle = ToolStripLayoutStyle.Flow;
                 strip.ShowItemToolTips = true;
                 strip.Items.Add(new ToolStripLabel(bar.Name) { ForeColor = SystemColors.GrayText });
                 strip.Items.Add(new ToolStripSeparator());

@@ -4,9 +4,9 @@
 // editor loads an add-in after startup, shows the editor window and unloads the add-in on close.
 using System;
 using System.Windows.Forms;
-using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Excel;
 using PelneLia.Interop.VBAExtensibility;
+using HostInterop;
 using Application = System.Windows.Forms.Application;
 
 namespace VbeHost
@@ -21,24 +21,14 @@ namespace VbeHost
 
             // The editor: one project holding one standard module, shown in its code pane.
             VBEClass vbe = new VBEClass("Book1");
-            AddContextBar(vbe, "MSForms Control Group");
-            AddContextBar(vbe, "Project Window (Break)");
 
             // Excel itself: the add-in finds it as the running "Excel.Application".
             ApplicationClass excel = new ApplicationClass(vbe);
-            excel.Workbooks.Add();
+            excel.Workbooks.Add("Book1", vbe.ActiveVBProject, "Sheet1");
             RunningObjectTable.Register("Excel.Application", excel);
 
             EditorWindow window = new EditorWindow(vbe);
             Application.Run(window);
-        }
-
-        /// <summary>Adds one of the editor's own context menus when the editor stand-in lacks it.</summary>
-        static void AddContextBar(VBEClass vbe, string name)
-        {
-            foreach (CommandBar bar in vbe.CommandBars)
-                if (bar.Name == name) return;
-            vbe.CommandBars.Add(name, MsoBarPosition.msoBarPopup);
         }
     }
 }
