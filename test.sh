@@ -2,6 +2,7 @@
 # Builds the add-in, the host stand-in and the tests, then runs the tests under Mono in a virtual display.
 set -euo pipefail
 cd "$(dirname "$0")"
+dotnet build stubs/VbeHost/VbeHost.csproj -c Release -nologo -v q
 dotnet build tests/ValneTec.Tests/ValneTec.Tests.csproj -c Release -nologo -v q
 packages="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')"
 export MONO_IOMAP=all
