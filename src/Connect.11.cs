@@ -252,7 +252,7 @@ namespace ValneTec
         /// <summary>
         /// Returns false when there is no active pane or the pane's component is not a class
         /// module. If no component name matches the caption, the pane is still treated as a class.
-        /// headerLine is the 0-based line index where a property should be inserted. bAdd stays
+        /// headerLine is the line before which the backing variable is inserted. bAdd stays
         /// true only when no line contains "Property ".
         /// </summary>
         public bool GetActiveClass(out CodePane pane,out int headerLine,out bool bAdd)
@@ -280,7 +280,7 @@ namespace ValneTec
             //check the add Header Line after the active position
             int iLineCount = pane.CodeModule.CountOfLines;
             // get_Lines is skipped for an empty module, which then gives an empty array, so
-            // headerLine stays 0.
+            // headerLine ends as 1.
             string[] lines = StringUtils.GetLines(iLineCount == 0 ? "" : pane.CodeModule.get_Lines(1, pane.CodeModule.CountOfLines));
             headerLine = 0;
             foreach (string l in lines)
@@ -306,11 +306,12 @@ namespace ValneTec
                 }
                 else
                 {
-                    // When no property is found, headerLine ends as the line count, which means
-                    // appending at the end.
+                    // When no property is found, headerLine is set one past the line count after
+                    // the loop, which means appending at the end.
                     headerLine++;
                 }
             }
+            if (bAdd) headerLine = iLineCount + 1;
 
 
             return true;        //add a new class there

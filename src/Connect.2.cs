@@ -196,9 +196,6 @@ public partial class Connect
 
     private void ButtonDebug_Click()
     {
-        // Halts queued UI-thread work for the length of the report; it is set back to false near
-        // the end.
-        ValneTec.Utils.UIThreadExecutor.s_bCancelExecuting = true;
         List<string> lstWs = new List<string>();
         string strWs;
 
@@ -213,6 +210,10 @@ public partial class Connect
         frmDlg.ShowDialog();
         strWs = frmDlg.GetWorkbookName();
         if (strWs == "") return;
+
+        // Halts queued UI-thread work for the length of the report; it is set back to false near
+        // the end.
+        ValneTec.Utils.UIThreadExecutor.s_bCancelExecuting = true;
 
         LogFile logfile = new LogFile();
         logfile.Start(strWs);

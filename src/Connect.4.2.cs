@@ -300,6 +300,8 @@ namespace ValneTec
             SetControlCaptionAndDescription(_buttonRPasteSpecial2, Resources.Paste_Special, Resources.Paste_Special);
             SetControlCaptionAndDescription(_buttonRImportFiles0, Resources.Import_Files0, Resources.Import_Files0);
             SetControlCaptionAndDescription(_buttonRImportFiles1, Resources.Import_Files0, Resources.Import_Files0);
+            SetControlCaptionAndDescription(_buttonRExportFiles0, Resources.Export_Files0, Resources.Export_Files0);
+            SetControlCaptionAndDescription(_buttonRExportFiles1, Resources.Export_Files0, Resources.Export_Files0);
         }
 
         private void ResetCustomCodeBuilderButtons()

@@ -429,7 +429,9 @@ namespace ValneTec
             if (proc == null || info.Name.ToLower() == "(declaration)") return cm.CountOfDeclarationLines;
 
             iStart = cm.get_ProcBodyLine(proc, vk);
-            iCount = cm.get_ProcCountLines(proc, vk);
+            // The count starts at the procedure's start line (its comments and blank lines above),
+            // so the lines above the body line are taken off.
+            iCount = cm.get_ProcCountLines(proc, vk) - (iStart - cm.get_ProcStartLine(proc, vk));
 
             //원인 : 프로시져에 여러 Execute문을 처리할 때, 
             //       주석 처리 등을 하는 경우, 잘못된 데이타가 리턴됨,                              
@@ -489,7 +491,7 @@ namespace ValneTec
             for (int i = start; i < start + nLineCount; i++)
             {
                 string line = pane.CodeModule[i, 1];
-                line = string.Format("' {0}", line);
+                line = System.Text.RegularExpressions.Regex.Replace(line, @"\b" + System.Text.RegularExpressions.Regex.Escape(strOld) + @"\b", strNew);
                 pane.CodeModule.ReplaceLine(i, line);
             }
 
@@ -595,6 +597,9 @@ namespace ValneTec
             }
 
             menuOptions = new MenuOptions();
+            // Each tier-controlled button is shown as the tier and the user's saved choice allow.
+            foreach (SH_MenuItem item in Enum.GetValues(typeof(SH_MenuItem)))
+                SetMenuVisible(item, GetMenuVisible(item));
         }
         private void Procedure()
         {

@@ -27,7 +27,7 @@ namespace ValneTec.Forms
             int nLB2 = StringToInt(txtLB2.Text.Trim(), 1);
             int nUB2 = StringToInt(txtUB2.Text.Trim(), 5);
 
-            int i, j;
+            int i, j, nKey = 0;
 
             string strValue, strRange;
 
@@ -64,9 +64,9 @@ namespace ValneTec.Forms
                 {
                     var v = wb.ActiveSheet;
 
-                    if (v != null && v is Excel.Range)
+                    if (v != null && v is Excel.Worksheet)
                     {
-                        // This is a range
+                        // This is a worksheet. Keys count up from 1, as in the read loop above.
                         if (cbxDimension.Text.Trim().Substring(0,1) == "1")
                         {
                             // In the one-dimensional case the second index is fixed at the second
@@ -94,9 +94,9 @@ namespace ValneTec.Forms
                                 // quotes.
                                 string strF = (strNType == "integer" || strNType == "byte"
                                             || strNType == "long" || strNType == "longlong"
-                                                 || strNType == "single" || strNType == "double") ? "{0}.Add {1}" : "{0}.Add \"{1}\"";
+                                                 || strNType == "single" || strNType == "double") ? "{0}.Add {2}, {1}" : "{0}.Add {2}, \"{1}\"";
 
-                                strCode = strCode.AddCode(string.Format(strF, strArrayName, strValue), nIndent);
+                                strCode = strCode.AddCode(string.Format(strF, strArrayName, strValue, ++nKey), nIndent);
                             }
 
                         }
@@ -114,9 +114,9 @@ namespace ValneTec.Forms
 
                                     string strF = (strNType == "integer" || strNType == "byte"
                                                 || strNType == "long" || strNType == "longlong"
-                                                     || strNType == "single" || strNType == "double") ? "{0}.Add {1}" : "{0}.Add \"{1}\"";
+                                                     || strNType == "single" || strNType == "double") ? "{0}.Add {2}, {1}" : "{0}.Add {2}, \"{1}\"";
 
-                                    strCode = strCode.AddCode(string.Format(strF, strArrayName, strValue), nIndent);
+                                    strCode = strCode.AddCode(string.Format(strF, strArrayName, strValue, ++nKey), nIndent);
                                 }
                             }
 

@@ -201,6 +201,7 @@ namespace ValneTec.Forms
             this.Text = "Format Builder";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmFormatBuilder_FormClosing);
             this.Move += new System.EventHandler(this.FrmFormatBuilder_Move);
+            this.VisibleChanged += new System.EventHandler(this.FrmFormatBuilder_VisibleChanged);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

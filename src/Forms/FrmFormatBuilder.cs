@@ -214,6 +214,16 @@ namespace ValneTec.Forms
             }
         }
 
+        /// <summary>
+        /// Mono's ShowDialog disables every open form, this one too once it has been shown
+        /// modeless before, so the dialog enables itself again when it appears.
+        /// </summary>
+        private void FrmFormatBuilder_VisibleChanged(object sender, EventArgs e)
+        {
+            if (Visible && Modal && !Enabled)
+                Enabled = true;
+        }
+
         private void FrmFormatBuilder_Move(object sender, EventArgs e)
         {
             // Move can fire before connect is set, hence the null-conditional call.

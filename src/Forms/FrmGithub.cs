@@ -341,6 +341,8 @@ namespace ValneTec.Forms
                     WebResponse response = await Github.GetResponse(content.Download_Url);
                     StreamReader streamReader = new StreamReader(response.GetResponseStream());
                     string strFile = streamReader.ReadToEnd();
+                    // The connection is free for the next request only once the response is closed.
+                    response.Close();
                     // Downloaded text uses bare line feeds; converting them gives the CRLF line
                     // endings the editor and clipboard expect. Text that already has CRLF ends up
                     // with a doubled carriage return.

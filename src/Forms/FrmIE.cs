@@ -519,6 +519,11 @@ namespace ValneTec.Forms {
 			bExtractAllElement = (txtSearchValue.Text.Trim() == "");
 			webPageURL = txtURL.Text.Trim();
 			webBrowser.Navigate(webPageURL);
+			// The element searched for is the selected element, its first match, until one is picked
+			// from the page's list; so a step can be added for it even where no page can be shown.
+			if(bExtractAllElement) return;
+			dgvSelectedElement.Rows.Clear();
+			dgvSelectedElement.Rows.Add(cbxSearchType.SelectedItem.ToString(), txtSearchValue.Text.Trim(), "1");
 		}
 
 		/// <summary>
@@ -1065,10 +1070,10 @@ namespace ValneTec.Forms {
 			// 
 			// txtElement
 			// 
-			this.txtElement.Location = new System.Drawing.Point(176, 37);
+			this.txtElement.Location = new System.Drawing.Point(334, 37);
 			this.txtElement.Name = "txtElement";
 			this.txtElement.ReadOnly = true;
-			this.txtElement.Size = new System.Drawing.Size(257, 23);
+			this.txtElement.Size = new System.Drawing.Size(250, 23);
 			this.txtElement.TabIndex = 4;
 			// 
 			// groupBox1
@@ -1199,9 +1204,9 @@ namespace ValneTec.Forms {
 				this.col_SearchType_DG,
 				this.col_SearchValue_DG,
 				this.col_Index_DG});
-			this.dgvSelectedElement.Location = new System.Drawing.Point(438, 36);
+			this.dgvSelectedElement.Location = new System.Drawing.Point(590, 14);
 			this.dgvSelectedElement.Name = "dgvSelectedElement";
-			this.dgvSelectedElement.Size = new System.Drawing.Size(327, 23);
+			this.dgvSelectedElement.Size = new System.Drawing.Size(343, 48);
 			this.dgvSelectedElement.TabIndex = 39;
 			//
 			// col_SearchType_DG
@@ -1222,7 +1227,7 @@ namespace ValneTec.Forms {
 			// label2
 			// 
 			this.label2.AutoSize = true;
-			this.label2.Location = new System.Drawing.Point(176, 15);
+			this.label2.Location = new System.Drawing.Point(334, 15);
 			this.label2.Name = "label2";
 			this.label2.Size = new System.Drawing.Size(46, 15);
 			this.label2.TabIndex = 5;
@@ -1231,7 +1236,7 @@ namespace ValneTec.Forms {
 			// 
 			// btnSearch
 			// 
-			this.btnSearch.Location = new System.Drawing.Point(439, 36);
+			this.btnSearch.Location = new System.Drawing.Point(258, 36);
 			this.btnSearch.Name = "btnSearch";
 			this.btnSearch.Size = new System.Drawing.Size(70, 23);
 			this.btnSearch.TabIndex = 13;
@@ -1241,9 +1246,9 @@ namespace ValneTec.Forms {
 			// 
 			// txtSearchValue
 			// 
-			this.txtSearchValue.Location = new System.Drawing.Point(6, 37);
+			this.txtSearchValue.Location = new System.Drawing.Point(102, 37);
 			this.txtSearchValue.Name = "txtSearchValue";
-			this.txtSearchValue.Size = new System.Drawing.Size(164, 23);
+			this.txtSearchValue.Size = new System.Drawing.Size(150, 23);
 			this.txtSearchValue.TabIndex = 12;
 			// 
 			// cbxSearchType
@@ -1256,7 +1261,7 @@ namespace ValneTec.Forms {
 					"Name"});
 			this.cbxSearchType.Location = new System.Drawing.Point(6, 37);
 			this.cbxSearchType.Name = "cbxSearchType";
-			this.cbxSearchType.Size = new System.Drawing.Size(164, 23);
+			this.cbxSearchType.Size = new System.Drawing.Size(90, 23);
 			this.cbxSearchType.TabIndex = 11;
 			// 
 			// groupBox3

@@ -2173,7 +2173,9 @@ namespace ValneTec.UserCtrl
 				connect.DeleteProc(cp, pi);
 				ci.LineCount = cp.CodeModule.CountOfLines;
 				parentNode.Tag = ci;
-				parentNode.Nodes.Remove(curNode);
+				// The procedures below the deleted one have moved up, so the module's children
+				// are rebuilt from the code, as after Comment.
+				AddNodeFromCode(parentNode, vbComponent.CodeModule);
 				// Selection moves to the previous sibling, or stays at index 0. For example,
 				// deleting the third of five entries selects the second.
 				if (index > 0) --index;

@@ -100,6 +100,8 @@ namespace ValneTec.Utils
             // Decodes as UTF-8 unless the body starts with another byte order mark.
             StreamReader streamReader = new StreamReader(stream);
             string result = streamReader.ReadToEnd();
+            // The connection is free for the next request only once the response is closed.
+            response.Close();
             return result;
         }
 

@@ -251,11 +251,23 @@ namespace Microsoft.Vbe.Interop.Forms
         /// <summary>The UserForm or Frame that holds the control.</summary>
         public object Parent { get; internal set; }
 
+        /// <summary>
+        /// As in MSForms, the control moves to that place in its container's tab order (at most the
+        /// last) and its siblings are renumbered 0, 1, 2, ...
+        /// </summary>
         short Control.TabIndex
         {
             get => Convert.ToInt16(this["TabIndex"]);
-            set => this["TabIndex"] = value;
+            set
+            {
+                if (value < 0) throw new ArgumentException("Invalid property value.");
+                List<ControlClass> order = Siblings.Items.Where(c => c != this).OrderBy(c => Convert.ToInt16(c["TabIndex"])).ToList();
+                order.Insert(Math.Min((int)value, order.Count), this);
+                for (int i = 0; i < order.Count; i++) order[i]["TabIndex"] = (short)i;
+            }
         }
+
+        ControlsClass Siblings => Parent is FrameClass f ? f.ControlsList : Form.ControlsList;
 
         float Control.Left
         {

@@ -26,6 +26,8 @@ namespace HostInterop
             harmony.Patch(typeof(Marshal).GetMethod("GetActiveObject", new[] { typeof(string) }), prefix: Prefix("GetActiveObjectPrefix"));
             harmony.Patch(typeof(AxHost).GetMethod("GetIPictureDispFromPicture", BindingFlags.Static | BindingFlags.NonPublic), prefix: Prefix("ToPictureDispPrefix"));
             harmony.Patch(typeof(AxHost).GetMethod("GetPictureFromIPicture", BindingFlags.Static | BindingFlags.NonPublic), prefix: Prefix("FromPictureDispPrefix"));
+            MonoWinForms.Patch(harmony);
+            ComAwareEvents.Patch(harmony);
             s_bPatched = true;
         }
 

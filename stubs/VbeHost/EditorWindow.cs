@@ -368,8 +368,9 @@ namespace VbeHost
 
             int start = codeBox.SelectionStart;
             int end = start + codeBox.SelectionLength;
-            int startLine = codeBox.GetLineFromCharIndex(start);
-            int endLine = codeBox.GetLineFromCharIndex(end);
+            // Counted from the text: Mono's GetLineFromCharIndex counts lines from 1, Windows' from 0.
+            int startLine = codeBox.Text.Substring(0, start).Split('\n').Length - 1;
+            int endLine = codeBox.Text.Substring(0, end).Split('\n').Length - 1;
             int startCol = start - codeBox.GetFirstCharIndexFromLine(startLine) + 1;
             int endCol = end - codeBox.GetFirstCharIndexFromLine(endLine) + 1;
             pane.SetSelection(startLine + 1, startCol, endLine + 1, endCol);

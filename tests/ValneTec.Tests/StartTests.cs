@@ -9,10 +9,11 @@ namespace ValneTec.Tests
         [Fact]
         public void TheEditorLoadsTheAddInWithItsToolbarsWiredAndUnloadsIt()
         {
-            using (var host = new Host())
+            string[] toolbars = { "ValneTec - Utilities Toolbar", "ValneTec - Code Library - Basic", "ValneTec - Code Library - Experienced",
+                "ValneTec - Code Builders", "ValneTec - New Custom Builder", "ValneTec - Custom Code Library", "ValneTec - Clipboard History" };
+            var host = new Host();
+            using (host)
             {
-                string[] toolbars = { "ValneTec - Utilities Toolbar", "ValneTec - Code Library - Basic", "ValneTec - Code Library - Experienced",
-                    "ValneTec - Code Builders", "ValneTec - New Custom Builder", "ValneTec - Custom Code Library", "ValneTec - Clipboard History" };
                 foreach (string caption in toolbars)
                     Assert.NotNull(host.Toolbar(caption));
 
@@ -26,7 +27,20 @@ namespace ValneTec.Tests
                 host.Code = "Sub A()\nx = 1\nEnd Sub\n";
                 host.Control("ValneTec - Utilities Toolbar", "z Auto Indent").Execute();
                 Assert.Contains("    x = 1", host.Code);
+
+                // One button of each other toolbar, and the code's right-click menu, reach their handlers.
+                foreach (string caption in new[] { "ValneTec - Code Library - Basic", "ValneTec - Code Library - Experienced" })
+                    Assert.Equal(new[] { "Please activate to unlock full features." }, Host.Answer(() => host.Toolbar(caption).Controls[1].Execute()));
+                Assert.Equal(new[] { Properties.Resources.Add_Folder }, Host.Answer(() => host.Control("ValneTec - Custom Code Library", "Add Folder").Execute()));
+                host.Control("ValneTec - Clipboard History", "Show Preview").Execute();
+                Assert.True(host.Field<Forms.FrmClipboardPreview>("dlgClipboardPreview").Visible);
+                host.Pane.SetSelection(2, 1, 2, 10);
+                host.Control("Code Window", "Comment").Execute();
+                Assert.Contains("\n'    x = 1", host.Code);
             }
+
+            // Unloading deletes every control the add-in added, the right-click menu's too.
+            Assert.All(toolbars.Concat(new[] { "Code Window" }), caption => Assert.Equal(0, host.Toolbar(caption).Controls.Count));
         }
     }
 }

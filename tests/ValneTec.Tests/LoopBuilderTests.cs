@@ -1,0 +1,116 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.Office.Core;
+using Microsoft.Office.Interop.Excel;
+using ValneTec.Forms;
+using ValneTec.UserCtrl;
+using ValneTec.Utils;
+using Xunit;
+
+namespace ValneTec.Tests
+{
+    public class LoopBuilderTests
+    {
+        static T Get<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+
+        /// <summary>The add-in started in Excel, with values in Sheet1!A1:A5 and the loop dialog warmed up as its timer does.</summary>
+        static Host Start()
+        {
+            var host = new Host();
+            Worksheet ws = host.Book.Sheets["Sheet1"];
+            for (int i = 1; i <= 5; i++) ws.Cells[i, 1].Value = i;
+            host.Code = "Sub A()\nEnd Sub\n";
+            host.Call("Timer1_Tick", null, EventArgs.Empty);
+            return host;
+        }
+
+        [Fact]
+        public void LoopsInsertsACellLoopWithOneCriterionAndOneActionAtTheCursor()
+        {
+            using (var host = Start())
+            {
+                host.Call("LoopsClick");
+                FrmLoops dlg = host.Field<FrmLoops>("dlgLoop");
+                Assert.True(dlg.Visible);
+                Assert.Equal("A1", Get<TextBox>(dlg, "txtRange").Text);
+                Assert.Equal("A5", Get<ComboBox>(dlg, "cbxEndCell").Text);
+
+                Get<CheckBox>(dlg, "chkDefineCriteria").Checked = true;
+                dlg.ValueOfCriteria = "3";
+                dlg.IndexOfAction = (int)Enum_Actions_Cell.ClearContents;
+                host.Pane.SetSelection(2, 1, 2, 1);
+                Get<Button>(dlg, "btnInsert2").PerformClick();
+
+                // Criteria 2 and 3 are off until their boxes are ticked, so only criterion 1 is tested.
+                Assert.Equal(string.Join("\r\n", "Sub A()",
+                    "    Dim Cell As Range, ws As Worksheet, rngLoop As Range",
+                    "    Set ws = ActiveSheet",
+                    "    Set rngLoop = ws.Range(\"A1:A5\")",
+                    "    ",
+                    "    For Each Cell In rngLoop",
+                    "        If Cell.Value = 3 Then",
+                    "            Cell.ClearContents",
+                    "        End If",
+                    "    Next Cell",
+                    "End Sub"), host.Code.TrimEnd());
+            }
+        }
+
+        [Fact]
+        public void LoopsWaitsForTheWarmUpAndFlagsAStartThatIsNoCell()
+        {
+            using (var host = new Host())
+            {
+                host.Code = "Sub A()\nEnd Sub\n";
+                host.Call("LoopsClick");
+                Assert.Null(host.Field<FrmLoops>("dlgLoop"));
+
+                host.Call("Timer1_Tick", null, EventArgs.Empty);
+                host.Call("LoopsClick");
+                FrmLoops dlg = host.Field<FrmLoops>("dlgLoop");
+                TextBox start = Get<TextBox>(dlg, "txtRange");
+                start.Text = "";
+                Label warning = Get<Label>(dlg, "lblWarning");
+                Assert.True(warning.Visible);
+                Assert.Equal("Entry must be a cell", warning.Text);
+                start.Text = "B2";
+                Assert.False(warning.Visible);
+            }
+        }
+
+        [Fact]
+        public void NewCustomBuilderMenuOpensTheBuilderItNamesPreset()
+        {
+            using (var host = Start())
+            {
+                CommandBar bar = host.Toolbar("ValneTec - New Custom Builder");
+                Assert.Equal(new[] { "Loops", "Copy Paste", "Files", "Select Box" },
+                    bar.Controls.Cast<CommandBarControl>().Select(c => c.Caption));
+                // The top button is behind the licence check.
+                Assert.Equal(new[] { "Please activate to unlock full features." },
+                    Host.Answer(() => host.Control("ValneTec - New Custom Builder", "Loops").Execute()));
+
+                // What the button does once the check passed: the menu of its XML element.
+                var menu = new ContextMenuStrip();
+                host.Call("AddNewCustomSubMenuRecure", null, menu, "loops", "menu");
+                ToolStripMenuItem rows = menu.Items.Cast<ToolStripMenuItem>().Single(i => i.Text == "Rows");
+                rows.DropDownItems.Cast<ToolStripItem>().Single(i => (string)i.Tag == "lp-row-delete-blank").PerformClick();
+
+                FrmLoops dlg = host.Field<FrmLoops>("dlgLoop");
+                Assert.True(dlg.Visible);
+                Assert.Equal((int)Enum_Loops.Rows, dlg.IndexOfLoop);
+                Assert.Equal((int)Enum_Actions_Row.Delete, dlg.IndexOfAction);
+                Assert.Equal((int)Enum_Criteria_Item_RowsAndColumns.Blank, dlg.IndexOfCriteria);
+                Assert.True(dlg.EnableCriteria);
+                Assert.Contains(".Delete", dlg.GeneratedCode);
+
+                menu = new ContextMenuStrip();
+                host.Call("AddNewCustomSubMenuRecure", null, menu, "copypaste", "menu");
+                ((ToolStripMenuItem)menu.Items[0]).DropDownItems[0].PerformClick();
+                Assert.True(host.Field<FrmCopyPasteBuilder>("dlgCopyAndPaste").Visible);
+            }
+        }
+    }
+}
