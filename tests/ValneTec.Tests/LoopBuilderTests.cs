@@ -81,6 +81,31 @@ namespace ValneTec.Tests
         }
 
         [Fact]
+        public void LoopsAppendsTheSaveSheetMacroASaveActionCallsOnlyOnce()
+        {
+            using (var host = Start())
+            {
+                host.Code = "Sub A()\nEnd Sub\nSub B()\nEnd Sub\n";
+                host.Call("LoopsClick");
+                FrmLoops dlg = host.Field<FrmLoops>("dlgLoop");
+                dlg.IndexOfLoop = (int)Enum_Loops.Sheets;
+                dlg.IndexOfAction = (int)Enum_Actions_Sheet.SaveAsPDF;
+                // Into Sub B, then into Sub A: the second insert finds SaveSheet already there.
+                foreach (int line in new[] { 4, 2 })
+                {
+                    host.Pane.SetSelection(line, 1, line, 1);
+                    Get<Button>(dlg, "btnInsert1").PerformClick();
+                }
+
+                string code = host.Code;
+                Assert.Contains("Call SaveSheet(ws, ActiveWorkbook.Path, \".pdf\")", code);
+                Assert.Single(code.Split(new[] { "Function SaveSheet(ws As Worksheet, strPath As String, strExt As String) As String" }, StringSplitOptions.None).Skip(1));
+                Assert.EndsWith("    SaveSheet = strFile\r\nEnd Function", code.TrimEnd());
+                Assert.DoesNotContain("Send_Email", code);
+            }
+        }
+
+        [Fact]
         public void NewCustomBuilderMenuOpensTheBuilderItNamesPreset()
         {
             using (var host = Start())

@@ -3,7 +3,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using PelneLia.Interop.VBAExtensibility;
 using ValneTec.Forms;
-using ValneTec.Properties;
 using ValneTec.UserCtrl;
 using ValneTec.Utils;
 using Xunit;
@@ -133,7 +132,12 @@ namespace ValneTec.Tests
                 Assert.Equal("OK", controls.Item("btnOK").Caption);
                 Assert.Equal("Cancel", controls.Item("btnCancel").Caption);
                 CodeModule code = form.CodeModule;
-                Assert.Equal(string.Format(Resources.SelectBox_Code_CommaSeparatedList, "\"a\", \"b\"", "b").TrimEnd(), code.get_Lines(1, code.CountOfLines).TrimEnd());
+                // The list is filled from the values, the default is preselected, OK leaves the choice for the caller.
+                string text = code.get_Lines(1, code.CountOfLines);
+                Assert.Contains("Private Sub UserForm_Initialize()\r\n    Dim item As Variant\r\n    For Each item In Array(\"a\", \"b\")\r\n        lstItem.AddItem item\r\n"
+                    + "        If item = \"b\" Then\r\n            lstItem.Selected(lstItem.ListCount - 1) = True\r\n", text);
+                Assert.Contains("Private Sub btnOK_Click()\r\n    Me.Hide\r\nEnd Sub", text);
+                Assert.Contains("Private Sub btnCancel_Click()", text);
                 Assert.False(dlg.Visible);
             }
         }
@@ -154,7 +158,12 @@ namespace ValneTec.Tests
                 Assert.Equal("Sheets to save", controls.Item("lblPrompt").Caption);
                 Assert.Equal(2, controls.Item("lstItem").MultiSelect);
                 CodeModule code = form.CodeModule;
-                Assert.EndsWith(Resources.Macro_SaveSheet.TrimEnd(), code.get_Lines(1, code.CountOfLines).TrimEnd());
+                // Every sheet is listed; OK saves each chosen sheet through the SaveSheet appended after the form code.
+                string text = code.get_Lines(1, code.CountOfLines);
+                Assert.Contains("    For Each ws In Worksheets\r\n        lstItem.AddItem ws.Name\r\n", text);
+                Assert.Contains("            Set ws = Worksheets(lstItem.List(i))\r\n            Call SaveSheet(ws, ActiveWorkbook.Path, \".pdf\")\r\n        End If", text);
+                Assert.Contains("End Sub\r\n\r\nFunction SaveSheet(ws As Worksheet, strPath As String, strExt As String) As String\r\n", text);
+                Assert.EndsWith("    SaveSheet = strFile\r\nEnd Function", text.TrimEnd());
             }
         }
     }

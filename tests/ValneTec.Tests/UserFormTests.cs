@@ -52,9 +52,7 @@ namespace ValneTec.Tests
         static void Type(DataGridView grid, int row, int column, string text)
         {
             grid.CurrentCell = grid.Rows[row].Cells[column];
-            Console.WriteLine($"cur {grid.CurrentCell?.RowIndex},{grid.CurrentCell?.ColumnIndex} ro={grid.CurrentCell?.ReadOnly} edit={grid.CurrentCell?.IsInEditMode} {grid.CurrentCell?.GetType().Name} {grid.CurrentCell.InheritedState} row={grid.Rows[row].ReadOnly} col={grid.Columns[column].ReadOnly} grid={grid.ReadOnly} {grid.CurrentCell.EditType}");
-            if (!grid.CurrentCell.IsInEditMode) Console.WriteLine("begin " + grid.BeginEdit(true));
-            Console.WriteLine("ec " + grid.EditingControl);
+            if (!grid.CurrentCell.IsInEditMode) grid.BeginEdit(true);
             grid.EditingControl.Text = text;
             grid.EndEdit();
         }
@@ -187,7 +185,7 @@ namespace ValneTec.Tests
 
                 // A second paste would clash with the names now on the form: it is refused.
                 var answers = Host.Answer(() => host.Control("MSForms", "Paste Special").Execute());
-                Assert.Equal(new[] { "The following controls exist in the destination UserForm\r\n\r\n   TextBox1\r\n   CommandButton1" }, answers);
+                Assert.Equal(new[] { "The following controls exist in the destination UserForm\n\n   TextBox1\n   CommandButton1".Replace("\n", Environment.NewLine) }, answers);
                 Assert.Equal(3, ((UserForm)target.Designer).Controls.Count);
             }
         }
