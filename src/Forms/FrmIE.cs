@@ -519,11 +519,6 @@ namespace ValneTec.Forms {
 			bExtractAllElement = (txtSearchValue.Text.Trim() == "");
 			webPageURL = txtURL.Text.Trim();
 			webBrowser.Navigate(webPageURL);
-			// The element searched for is the selected element, its first match, until one is picked
-			// from the page's list; so a step can be added for it even where no page can be shown.
-			if(bExtractAllElement) return;
-			dgvSelectedElement.Rows.Clear();
-			dgvSelectedElement.Rows.Add(cbxSearchType.SelectedItem.ToString(), txtSearchValue.Text.Trim(), "1");
 		}
 
 		/// <summary>

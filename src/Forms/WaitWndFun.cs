@@ -1,22 +1,20 @@
 using System;
 using System.Drawing;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace ValneTec.Forms
 {
     /// <summary>
-    /// A "Please wait" window for long work on the UI thread. It runs on a thread of its own, so
-    /// it keeps drawing while the UI thread is busy. Show opens it (centred on the owner when one
-    /// is given) and Close closes it; after Close the same instance can be shown again, and Close
-    /// without Show does nothing.
+    /// A "Please wait" window for long work on the UI thread. Show opens it (centred on the owner
+    /// when one is given) and paints it at once, so it shows while the UI thread is busy; Close
+    /// closes it. After Close the same instance can be shown again, and Close without Show does
+    /// nothing. It lives on the UI thread: a window on a second thread shares the display
+    /// connection with the UI thread's windows, and Mono's X11 driver can then hang (a tree view
+    /// that scrolls waits for an event the other thread has taken).
     /// </summary>
     public class WaitWndFun
     {
-        private readonly object sync = new object();
         private Form waitForm = null;
-        private Thread thread = null;
-        private bool bClosing = false;
 
         public void Show()
         {
@@ -25,51 +23,17 @@ namespace ValneTec.Forms
 
         public void Show(Form owner)
         {
-            lock (sync)
-            {
-                if (thread != null) return;
-                bClosing = false;
-                // The owner belongs to the UI thread, so only its position is taken along.
-                Rectangle? ownerBounds = null;
-                if (owner != null && owner.Visible) ownerBounds = owner.Bounds;
-                thread = new Thread(() => Run(ownerBounds));
-                thread.IsBackground = true;
-                thread.SetApartmentState(ApartmentState.STA);
-                thread.Start();
-            }
+            if (waitForm != null) return;
+            waitForm = CreateForm(owner != null && owner.Visible ? owner.Bounds : (Rectangle?)null);
+            waitForm.Show(owner);
+            waitForm.Update();
         }
 
         public void Close()
         {
-            lock (sync)
-            {
-                bClosing = true;
-                if (waitForm != null)
-                {
-                    Form form = waitForm;
-                    form.BeginInvoke((MethodInvoker)delegate { form.Close(); });
-                }
-                waitForm = null;
-                thread = null;
-            }
-        }
-
-        private void Run(Rectangle? ownerBounds)
-        {
-            Form form = CreateForm(ownerBounds);
-            // The handle is made before the form is handed over, so Close can always post to it.
-            IntPtr handle = form.Handle;
-            lock (sync)
-            {
-                // Close came before the window was ready.
-                if (bClosing || thread != Thread.CurrentThread)
-                {
-                    form.Dispose();
-                    return;
-                }
-                waitForm = form;
-            }
-            Application.Run(form);
+            if (waitForm == null) return;
+            waitForm.Close();
+            waitForm = null;
         }
 
         private static Form CreateForm(Rectangle? ownerBounds)

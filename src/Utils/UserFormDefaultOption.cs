@@ -13,7 +13,10 @@ namespace ValneTec.Utils
         public const int MarginTop = 12;
         public const int MarginRight = 12;
         public const int MarginBottom = 12;
-        public const int LineSpace = 6;
+        // Two grid steps: with auto height, the builder's layout (SetAutoPosition) places the last
+        // control above the button row only when TitleHeight + a button's height <= a control's
+        // height + 2.5 * LineSpace (22 + 24 <= 18 + 30).
+        public const int LineSpace = 12;
         public const int TitleHeight = 22;
         public const int GapOfOkCancel = 6;
 

@@ -42,7 +42,11 @@ namespace ValneTec.Tests
                 if (fmt == null || !fmt.Modal) return;
                 if (clicked)
                 {
-                    // OK did not end the dialog.
+                    // OK hides the dialog at once, but it stays Modal until its own loop runs again: later
+                    // when this tick comes from a handler nested in that loop (the add-in's start-up timer
+                    // warms up the loops form with DoEvents, and fires in whichever loop runs first).
+                    if (!fmt.Visible) return;
+                    // OK did not close the dialog.
                     stuck = true;
                     fmt.DialogResult = DialogResult.Cancel;
                     return;

@@ -151,13 +151,15 @@ namespace ValneTec.Tests
             return ie;
         }
 
-        /// <summary>Searches the element as the user enters it (and its index among the matches), and adds an action on it.</summary>
+        /// <summary>
+        /// Selects the element (and its index among the matches) as picking it on the page does (no page
+        /// renders here), and adds an action on it.
+        /// </summary>
         static void Step(FrmIE ie, string searchType, string searchValue, string action, string value = "", string index = null)
         {
-            Get<ComboBox>(ie, "cbxSearchType").SelectedItem = searchType;
-            Get<TextBox>(ie, "txtSearchValue").Text = searchValue;
-            Get<Button>(ie, "btnSearch").PerformClick();
-            if (index != null) Get<DataGridView>(ie, "dgvSelectedElement").Rows[0].Cells[2].Value = index;
+            DataGridView selected = Get<DataGridView>(ie, "dgvSelectedElement");
+            selected.Rows.Clear();
+            selected.Rows.Add(searchType, searchValue, index ?? "1");
             bool data = Get<ComboBox>(ie, "cbxActionData").Items.Contains(action);
             Get<TabControl>(ie, "tabAction").SelectedIndex = data ? 1 : 0;
             Get<ComboBox>(ie, data ? "cbxActionData" : "cbxActionInteractive").SelectedItem = action;

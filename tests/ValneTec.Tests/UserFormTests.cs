@@ -77,6 +77,9 @@ namespace ValneTec.Tests
                 Type(grid, 0, 2, "Name:");
                 Type(grid, 1, 3, "abc");
                 Type(grid, 1, 5, "strName");
+                grid.CurrentCell = grid.Rows[2].Cells[0];
+                Get<ColorPicker>(dlg, "cpCtrlBackColor").Color = System.Drawing.Color.Navy;
+                Get<ColorPicker>(dlg, "cpCtrlHoverColor").Color = System.Drawing.Color.Red;
                 var fonts = Get<FontComboBox>(dlg, "cbxFontName");
                 for (int i = 0; i < 100 && fonts.Items.Count == 0; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
                 fonts.SelectedItem = "DejaVu Sans";
@@ -95,6 +98,8 @@ namespace ValneTec.Tests
                 Assert.False(dlg.Visible);
                 var designer = (UserForm)form.Designer;
                 Assert.Equal(new[] { "Label1", "TextBox1", "CommandButton1", "btnOk", "btnCancel" }, designer.Controls.Cast<Control>().Select(c => c.Name));
+                // Auto height: the controls are stacked, each below the last, and the buttons below them all.
+                Assert.Equal(new float[] { 12, 42, 72, 116, 116 }, designer.Controls.Cast<Control>().Select(c => c.Top));
                 dynamic label = Ctl(form, "Label1"), text = Ctl(form, "TextBox1"), ok = Ctl(form, "btnOk");
                 Assert.Equal("Name:", label.Caption);
                 Assert.Equal("abc", text.Value);
@@ -106,6 +111,9 @@ namespace ValneTec.Tests
                 Assert.Contains("Private Sub btnOk_Click()\r\n    Dim strName As String\r\n    ' Set Values:\r\n    strName = TextBox1.Value", code);
                 Assert.Contains("Private Sub btnCancel_Click()", code);
                 Assert.Contains("Private Sub CommandButton1_Click()\r\nEnd Sub", code);
+                Assert.Equal(System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Navy), (int)((dynamic)Ctl(form, "CommandButton1")).BackColor);
+                Assert.Contains("Private Sub CommandButton1_MouseMove(ByVal Button As Integer, ByVal Shift As Integer, ByVal X As Single, ByVal Y As Single)\r\n    CommandButton1.BackColor = 255\r\nEnd Sub", code);
+                Assert.EndsWith("Private Sub UserForm_MouseMove(ByVal Button As Integer, ByVal Shift As Integer, ByVal X As Single, ByVal Y As Single)\r\n    CommandButton1.BackColor = 8388608\r\nEnd Sub", code);
             }
         }
 
@@ -125,10 +133,9 @@ namespace ValneTec.Tests
                 Assert.StartsWith("Exists duplicate names", Host.Answer(() => Type(grid, 1, 0, "label1")).Single());
                 Assert.Equal("Label2", grid.Rows[1].Cells[0].Value);
 
-                Get<TextBox>(dlg, "txtFormName").Text = "userform1";
-                var answers = Host.Answer(() => Get<Button>(dlg, "btnCreate").PerformClick());
-                Assert.Single(answers);
-                Assert.StartsWith("Name conflicts", answers[0]);
+                // The preview already answers as the name is typed; Create refuses it.
+                Assert.StartsWith("Name Conflicts With Existing Macro", Host.Answer(() => Get<TextBox>(dlg, "txtFormName").Text = "userform1").Single());
+                Assert.StartsWith("Name Conflicts With Existing Macro", Host.Answer(() => Get<Button>(dlg, "btnCreate").PerformClick()).Single());
                 Assert.Equal(1, host.Vbe.ActiveVBProject.VBComponents.Cast<VBComponent>().Count(c => c.Type == vbext_ComponentType.vbext_ct_MSForm));
             }
         }
@@ -195,8 +202,15 @@ namespace ValneTec.Tests
         {
             using (var host = new Host())
             {
-                VBComponent form = NewForm(host, "UserForm1", "CommandButton");
+                VBComponent form = NewForm(host, "UserForm1", "TextBox", "CommandButton");
+                // The popup follows the designer's selection: the events of the one control selected.
+                Ctl(form, "TextBox1").InSelection = true;
+                host.Call("UpdateUserFormEvent");
+                Assert.True(host.Field<CommandBarPopup>("_popupREvent").Controls.Cast<CommandBarControl>().First(c => c.Caption == "Change").Visible);
                 Ctl(form, "CommandButton1").InSelection = true;
+                host.Call("UpdateUserFormEvent");
+                Assert.False(host.Field<CommandBarPopup>("_popupREvent").Visible);
+                Ctl(form, "TextBox1").InSelection = false;
                 host.Call("UpdateUserFormEvent");
 
                 var popup = host.Field<CommandBarPopup>("_popupREvent");
@@ -204,6 +218,7 @@ namespace ValneTec.Tests
                 var items = popup.Controls.Cast<CommandBarControl>().ToList();
                 Assert.True(items.First(c => c.Caption == "Click").Visible);
                 Assert.False(items.First(c => c.Caption == "Change").Visible);
+                Assert.Single(host.Vbe.CommandBars["MSForms Control"].Controls.Cast<CommandBarControl>(), c => c.Caption == "Events");
 
                 // What the Click item's handler does once the licence check has passed.
                 var ev = (Event)Convert.ToInt32(items.First(c => c.Caption == "Click").Tag);
