@@ -313,9 +313,10 @@ namespace ValneTec
 
             foreach (CommandBarButton newCustomTopMenuButton in _listNewCustomTopMenuButton)
             {
-                // Each custom button's Tag holds the id of its XML element. If no element has that
-                // id, GetElementById returns null, which is passed on unchanged.
-                string id = newCustomTopMenuButton.Tag;
+                // Each custom button's Tag holds the id of its XML element, then ":culture" once its
+                // menu has been built. If no element has that id, GetElementById returns null, which
+                // is passed on unchanged.
+                string id = newCustomTopMenuButton.Tag.SplitByColon()[0];
                 XElement ndTemp = GetElementById(id);
                 string caption = GetMenuNameOfXElement(ndTemp, temp_menu);
                 newCustomTopMenuButton.Caption = caption;

@@ -72,10 +72,15 @@ namespace ValneTec.Tests
             using (var host = new Host())
             {
                 CommandBarButton loops = host.Field<CommandBarButton>("_buttonLoops");
+                // A New Custom Builder button once clicked carries its menu's culture in its tag.
+                CommandBarButton custom = host.Field<System.Collections.Generic.List<CommandBarButton>>("_listNewCustomTopMenuButton")[0];
+                custom.Tag += ":en-us";
                 try
                 {
                     loops.Caption = "x";
+                    custom.Caption = "x";
                     host.Field<CommandBarButton>("_buttonGerman").Execute();
+                    Assert.NotEqual("x", custom.Caption);
                     Assert.Equal("de", System.Globalization.CultureInfo.CurrentUICulture.Name);
                     Assert.Equal("de", RegEdit.GetCultureName());
                     Assert.Equal(ValneTec.Properties.Resources._Loops, loops.Caption);
