@@ -19,11 +19,7 @@ namespace ValneTec
         private CommandBarButton AddButton(CommandBar commandBar, string strCaption, string strDescription,
             _CommandBarButtonEvents_ClickEventHandler handler)
         {
-            CommandBarButton button = AddCommandBarButton(commandBar);
-            SetControlCaptionAndDescription(button, strCaption, strDescription);
-            button.Click += handler;
-            _listControls.Add(button);
-            return button;
+            return SetUpButton(AddCommandBarButton(commandBar), strCaption, strDescription, handler, _listControls);
         }
 
         /// <summary>
@@ -32,10 +28,19 @@ namespace ValneTec
         private CommandBarButton AddButton(CommandBarPopup popup, string strCaption, string strDescription,
             _CommandBarButtonEvents_ClickEventHandler handler)
         {
-            CommandBarButton button = AddCommandBarButton(popup);
+            return SetUpButton(AddCommandBarButton(popup), strCaption, strDescription, handler, _listControls);
+        }
+
+        /// <summary>
+        /// Gives a new button its caption, tooltip and Click handler, and adds it to the list that
+        /// tracks it, if any.
+        /// </summary>
+        private CommandBarButton SetUpButton(CommandBarButton button, string strCaption, string strDescription,
+            _CommandBarButtonEvents_ClickEventHandler handler, List<CommandBarControl> list = null)
+        {
             SetControlCaptionAndDescription(button, strCaption, strDescription);
             button.Click += handler;
-            _listControls.Add(button);
+            list?.Add(button);
             return button;
         }
 
@@ -167,14 +172,14 @@ namespace ValneTec
             {
                 xmlDocNewCustom = System.Xml.Linq.XElement.Parse(Resources.newCustomMenu);
 
-                string temp_menu = "menu" + (CultureName2 == "en-us" ? "" : "-" + CultureName2);
                 foreach (System.Xml.Linq.XElement node in xmlDocNewCustom.Elements())
                 {
-                    string caption = GetMenuNameOfXElement(node, temp_menu);
-                    CommandBarButton button = AddButton(_toolbar5_NewCustom, caption, caption, _buttonCustomCodeBuilder_Click);
+                    CommandBarButton button = AddButton(_toolbar5_NewCustom, "", "", _buttonCustomCodeBuilder_Click);
                     button.Tag = node.Attribute("id").Value;
                     _listNewCustomTopMenuButton.Add(button);
                 }
+                // The captions are read from the id's element in the current language.
+                ResetCustomCodeBuilderButtons();
             }
             catch (Exception ex)
             {
@@ -284,31 +289,14 @@ namespace ValneTec
                 bool bExample = bDefault && strCodeMenu == "Example" && _buttonExample == null;
                 if (bExample) strCodeMenu = Resources.Example;
 
-                CommandBarButton button = AddCommandBarButton(popup);
-                SetControlCaptionAndDescription(button, strCodeMenu, strCodeMenu);
+                CommandBarButton button = SetUpButton(AddCommandBarButton(popup), strCodeMenu, strCodeMenu, _myCustomButton_Click, _listControlsCustom);
                 button.Tag = XmlUtils.GetNodeAttr(child, XmlUtils.Id, "").Value;
-                button.Click += _myCustomButton_Click;
-                _listControlsCustom.Add(button);
                 if (bExample) _buttonExample = button;
             }
 
-            CommandBarButton buttonAddCode = AddCommandBarButton(popup);
-            SetControlCaptionAndDescription(buttonAddCode, Resources._Add_Code, Resources._Add_Code);
-            buttonAddCode.Tag = strId;
-            buttonAddCode.Click += _buttonAddCode_Click;
-            _listAddCode.Add(buttonAddCode);
-
-            CommandBarButton buttonDeleteCode = AddCommandBarButton(popup);
-            SetControlCaptionAndDescription(buttonDeleteCode, Resources._Delete_Code, Resources._Delete_Code);
-            buttonDeleteCode.Tag = strId;
-            buttonDeleteCode.Click += _buttonDeleteCode_Click;
-            _listDeleteCode.Add(buttonDeleteCode);
-
-            CommandBarButton buttonAddFolder = AddCommandBarButton(popup);
-            SetControlCaptionAndDescription(buttonAddFolder, Resources.Add_Folder, Resources.Add_Folder);
-            buttonAddFolder.Tag = strId;
-            buttonAddFolder.Click += _buttonAddFolder_Click;
-            _listAddFolder.Add(buttonAddFolder);
+            SetUpButton(AddCommandBarButton(popup), Resources._Add_Code, Resources._Add_Code, _buttonAddCode_Click, _listAddCode).Tag = strId;
+            SetUpButton(AddCommandBarButton(popup), Resources._Delete_Code, Resources._Delete_Code, _buttonDeleteCode_Click, _listDeleteCode).Tag = strId;
+            SetUpButton(AddCommandBarButton(popup), Resources.Add_Folder, Resources.Add_Folder, _buttonAddFolder_Click, _listAddFolder).Tag = strId;
         }
 
         /// <summary>
@@ -422,10 +410,7 @@ namespace ValneTec
             foreach (UserFormControlEventManager.UserFormControlEvent ev in
                 Enum.GetValues(typeof(UserFormControlEventManager.UserFormControlEvent)))
             {
-                CommandBarButton button = AddCommandBarButton(_popupREvent);
-                SetControlCaptionAndDescription(button, ev.ToString(), ev.ToString());
-                button.Tag = ((int)ev).ToString();
-                button.Click += _buttonEvent_Click;
+                SetUpButton(AddCommandBarButton(_popupREvent), ev.ToString(), ev.ToString(), _buttonEvent_Click).Tag = ((int)ev).ToString();
             }
         }
 
@@ -435,17 +420,15 @@ namespace ValneTec
         /// </summary>
         private void DeleteCommandBarPopup(ref CommandBarPopup popup, bool bSkip)
         {
-            if (popup != null)
+            if (popup == null) return;
+            if (!bSkip)
+                DeleteCommandBarPopup(popup, null);
+            else
             {
                 _listControls.Remove(popup);
-                if (!bSkip)
-                {
-                    popup.Visible = false;
-                    popup.Delete();
-                }
                 if (Marshal.IsComObject(popup)) Marshal.ReleaseComObject(popup);
-                popup = null;
             }
+            popup = null;
         }
 
         /// <summary>
