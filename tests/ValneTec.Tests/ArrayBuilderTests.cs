@@ -4,13 +4,12 @@ using System.Windows.Forms;
 using Microsoft.Office.Interop.Excel;
 using ValneTec.Forms;
 using Xunit;
+using static ValneTec.Tests.Host;
 
 namespace ValneTec.Tests
 {
     public class ArrayBuilderTests
     {
-        static T Get<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-
         // Puts the values on Sheet1 from A1 down, opens the builder behind the licence check with the cursor
         // inside Sub A, and picks the tab, value type, range and way of filling as a user does.
         static FrmArrayBuilder Open(Host host, int tab, string type, string range, string fill, params object[] values)

@@ -5,17 +5,14 @@ using System.Windows.Forms;
 using Microsoft.Office.Core;
 using ValneTec.Forms;
 using Xunit;
+using static ValneTec.Tests.Host;
 
 namespace ValneTec.Tests
 {
     public class ClipboardHistoryTests
     {
         /// <summary>Lets the window messages and timers run long enough for the clipboard watcher to look.</summary>
-        static void Pump()
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(800);
-            while (DateTime.Now < end) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(20); }
-        }
+        static void Pump() => Wait(800);
 
         static void Copy(string text)
         {

@@ -8,6 +8,7 @@ using Microsoft.Office.Interop.Excel;
 using ValneTec.Forms;
 using ValneTec.Utils;
 using Xunit;
+using static ValneTec.Tests.Host;
 
 namespace ValneTec.Tests
 {
@@ -36,13 +37,6 @@ namespace ValneTec.Tests
 
         static CommandBarControl Item(CommandBarPopup popup, string caption) =>
             popup.Controls.Cast<CommandBarControl>().FirstOrDefault(c => c.Caption.Trim() == caption);
-
-        /// <summary>Lets the window messages and timers run, as the host's message loop does.</summary>
-        static void Wait(int ms)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < end) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(20); }
-        }
 
         /// <summary>
         /// Runs the action; once a form of type T shows, drive gets it (once). Message boxes opened

@@ -8,15 +8,13 @@ using Microsoft.Office.Core;
 using PelneLia.Interop.VBAExtensibility;
 using ValneTec.Utils;
 using Xunit;
+using static ValneTec.Tests.Host;
 
 namespace ValneTec.Tests
 {
     public class EditingUtilityTests
     {
         const string Messy = "Option Explicit\n\n\n\nSub A()\nx = 1\n\n\n  If x Then\ny = 2\n      End If\nEnd Sub\n\n\nFunction B()\n        B = 1\nEnd Function\n";
-
-        static T Member<T>(object o, string name) =>
-            (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
 
         static CommandBarButton Button(Host host, string field) => host.Field<CommandBarButton>(field);
 
@@ -87,21 +85,7 @@ namespace ValneTec.Tests
         }
 
         [Fact]
-        public void LineNumbersAreAddedAndRemovedAgain()
-        {
-            using (var host = new Host())
-            {
-                string code = "Sub A()\n    x = 1\n    y = 2\nEnd Sub";
-                host.Code = code;
-                Activated(host, () => Button(host, "_buttonLineNumbers").Execute());
-                Assert.Equal("Sub A()\r\n2:     x = 1\r\n3:     y = 2\r\nEnd Sub", host.Code.TrimEnd());
-                Activated(host, () => Button(host, "_buttonLineNumbers").Execute());
-                Assert.Equal(code.Replace("\n", "\r\n"), host.Code.TrimEnd());
-            }
-        }
-
-        [Fact]
-        public void LineNumbersSkipContinuationsAndTheLinesThatCannotCarryOne()
+        public void LineNumbersAreAddedAndRemovedAgainSkippingContinuationsAndTheLinesThatCannotCarryOne()
         {
             using (var host = new Host())
             {
@@ -123,15 +107,15 @@ namespace ValneTec.Tests
             {
                 string code = "Option Explicit\n\nSub Zed()\n    z = 1\nEnd Sub\n\nSub Alpha()\n    a = 1\nEnd Sub\n";
                 host.Code = code;
-                Activated(host, () => Modal(() => Button(host, "_buttonSortCode").Execute(), f => Member<Button>(f, "btnCancel").PerformClick()));
+                Activated(host, () => Modal(() => Button(host, "_buttonSortCode").Execute(), f => Get<Button>(f, "btnCancel").PerformClick()));
                 Assert.Equal(code.Replace("\n", "\r\n"), host.Code);
                 Activated(host, () => Modal(() => Button(host, "_buttonSortCode").Execute(), f =>
                 {
-                    var list = Member<ListView>(f, "lvCodeElement");
+                    var list = Get<ListView>(f, "lvCodeElement");
                     Assert.Equal(new[] { "Zed", "Alpha" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
                     list.Items[1].Selected = true;
-                    Member<Button>(f, "btnMoveUp").PerformClick();
-                    Member<Button>(f, "btnOK").PerformClick();
+                    Get<Button>(f, "btnMoveUp").PerformClick();
+                    Get<Button>(f, "btnOK").PerformClick();
                 }));
                 Assert.Equal("Option Explicit\r\n\r\nSub Alpha()\r\n    a = 1\r\nEnd Sub\r\n\r\nSub Zed()\r\n    z = 1\r\nEnd Sub", host.Code.TrimEnd());
             }

@@ -1,14 +1,12 @@
-using System.Reflection;
 using System.Windows.Forms;
 using ValneTec.Forms;
 using Xunit;
+using static ValneTec.Tests.Host;
 
 namespace ValneTec.Tests
 {
     public class FileCopyPasteTests
     {
-        static T Get<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-
         [Fact]
         public void FilesInsertsALoopOverXlsxFilesThatOpensEachAndSetsOptionCompareText()
         {

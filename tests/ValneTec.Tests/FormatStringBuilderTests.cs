@@ -4,13 +4,12 @@ using System.Reflection;
 using System.Windows.Forms;
 using ValneTec.Forms;
 using Xunit;
+using static ValneTec.Tests.Host;
 
 namespace ValneTec.Tests
 {
     public class FormatStringBuilderTests
     {
-        static T Get<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-
         const string Proc = "Sub A()\n    Dim n As Long\n    Dim s As String\n    MsgBox\n\nEnd Sub\n";
 
         /// <summary>Opens the string builder as its button does once the licence check passed.</summary>

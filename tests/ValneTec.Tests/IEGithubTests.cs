@@ -6,14 +6,12 @@ using System.Windows.Forms;
 using ValneTec.Forms;
 using ValneTec.Utils;
 using Xunit;
+using static ValneTec.Tests.Host;
 
 namespace ValneTec.Tests
 {
     public class IEGithubTests
     {
-        static T Get<T>(object form, string name) =>
-            (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-
         [Fact]
         public void IEBuilderInsertsTheMacroOfTheStepsEntered()
         {

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Excel;
@@ -8,13 +7,12 @@ using ValneTec.Forms;
 using ValneTec.UserCtrl;
 using ValneTec.Utils;
 using Xunit;
+using static ValneTec.Tests.Host;
 
 namespace ValneTec.Tests
 {
     public class LoopBuilderTests
     {
-        static T Get<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-
         /// <summary>The add-in started in Excel, with values in Sheet1!A1:A5 and the loop dialog warmed up as its timer does.</summary>
         static Host Start()
         {

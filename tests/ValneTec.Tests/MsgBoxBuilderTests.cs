@@ -1,18 +1,16 @@
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using PelneLia.Interop.VBAExtensibility;
 using ValneTec.Forms;
 using ValneTec.UserCtrl;
 using ValneTec.Utils;
 using Xunit;
+using static ValneTec.Tests.Host;
 
 namespace ValneTec.Tests
 {
     public class MsgBoxBuilderTests
     {
-        static T Get<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-
         /// <summary>Opens the builder on a tab, as its button does once the licence check passed, with the cursor in Sub A.</summary>
         static FrmMsgBoxBuilder Open(Host host, int tab, int fileType = -1, bool multi = false)
         {

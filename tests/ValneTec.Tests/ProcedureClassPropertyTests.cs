@@ -1,19 +1,17 @@
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using PelneLia.Interop.VBAExtensibility;
 using ValneTec.Forms;
 using ValneTec.Utils;
 using Xunit;
+using static ValneTec.Tests.Host;
 
 namespace ValneTec.Tests
 {
     public class ProcedureClassPropertyTests
     {
-        static T Get<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-
         static string[] Lines(string code) => code.Replace("\r\n", "\n").TrimEnd('\n').Split('\n').Select(l => l.TrimEnd()).ToArray();
 
         static string[] Lines(VBComponent c) => Lines(c.CodeModule.get_Lines(1, c.CodeModule.CountOfLines));

@@ -1,12 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Office.Core;
 using ValneTec.Forms;
 using ValneTec.Utils;
 using Xunit;
+using static ValneTec.Tests.Host;
 
 namespace ValneTec.Tests
 {
@@ -27,9 +27,6 @@ namespace ValneTec.Tests
             try { action(); }
             finally { timer.Stop(); }
         }
-
-        static T Get<T>(object form, string name) =>
-            (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
 
         [Fact]
         public void SettingsHidesABuilderButtonAndTheClipboardToolbarOnOkAndTheChoiceSurvivesARestart()

@@ -4,14 +4,12 @@ using System.Windows.Forms;
 using PelneLia.Interop.VBAExtensibility;
 using ValneTec.UserCtrl;
 using Xunit;
+using static ValneTec.Tests.Host;
 
 namespace ValneTec.Tests
 {
     public class ToolWindowTests
     {
-        static T Member<T>(object o, string name) =>
-            (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-
         static void Invoke(object o, string method, params object[] args) =>
             o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
 
@@ -30,7 +28,7 @@ namespace ValneTec.Tests
                 host.Vbe.ActiveVBProject.VBComponents.Add(vbext_ComponentType.vbext_ct_ClassModule);
                 host.Call("ShowSuperProjectExplorer");
                 var explorer = host.Field<UserControlCodeExplorer>("_ucProjectExplorer");
-                var tree = Member<TreeView>(explorer, "trvExplorer");
+                var tree = Get<TreeView>(explorer, "trvExplorer");
                 Assert.Equal(new[] { "(Declaration)", "First", "Second" }, Node(tree.Nodes, "Module1").Nodes.Cast<TreeNode>().Select(n => n.Text));
                 Node(tree.Nodes, "Class1");
 
@@ -49,7 +47,7 @@ namespace ValneTec.Tests
                 host.Code = "Option Explicit\n\nSub First()\n    x = Second\nEnd Sub\n\n' Adds one\nFunction Second()\n    Second = 1\nEnd Function\n\nSub Third()\nEnd Sub";
                 host.Call("ShowSuperProjectExplorer");
                 var explorer = host.Field<UserControlCodeExplorer>("_ucProjectExplorer");
-                var tree = Member<TreeView>(explorer, "trvExplorer");
+                var tree = Get<TreeView>(explorer, "trvExplorer");
                 TreeNode Proc(string name) => Node(tree.Nodes, "Module1").Nodes.Cast<TreeNode>().First(n => n.Text == name);
 
                 TreeNode second = Proc("Second");
@@ -78,7 +76,7 @@ namespace ValneTec.Tests
                 {
                     host.Pane.SetSelection(8, 1, 8, 1);
                     host.Connect.FindAll("x", o[1], o[2], o[0], !o[0], false, false);
-                    var list = Member<ListView>(host.Field<UserControlFindResults>("_ucFindResults"), "lvResults");
+                    var list = Get<ListView>(host.Field<UserControlFindResults>("_ucFindResults"), "lvResults");
                     hits.Add(string.Join(" ", list.Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text + ":" + i.SubItems[3].Text)));
                 }
                 Assert.Equal(new[] { "8:5 8:9 8:10", "1:5 4:5 8:9 8:10", "1:5 4:5" }, hits);
@@ -94,11 +92,11 @@ namespace ValneTec.Tests
                 host.Pane.SetSelection(2, 7, 2, 7);
                 host.Field<Microsoft.Office.Core.CommandBarButton>("_buttonSuperFindTB").Execute();
                 var dialog = host.Field<ValneTec.Forms.FrmFindAll>("dlgFindAll");
-                Assert.Equal("total", Member<ComboBox>(dialog, "cbxWhat").Text);
-                Member<Button>(dialog, "btnFindAll").PerformClick();
+                Assert.Equal("total", Get<ComboBox>(dialog, "cbxWhat").Text);
+                Get<Button>(dialog, "btnFindAll").PerformClick();
 
                 var results = host.Field<UserControlFindResults>("_ucFindResults");
-                var list = Member<ListView>(results, "lvResults");
+                var list = Get<ListView>(results, "lvResults");
                 Assert.Equal(new[] { "2:5", "2:13", "3:17" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text + ":" + i.SubItems[3].Text));
 
                 list.Items[2].Selected = true;
@@ -107,8 +105,8 @@ namespace ValneTec.Tests
 
                 list.Items[1].Checked = true;
                 list.Items[2].Checked = true;
-                Member<TextBox>(results, "txtReplace").Text = "sum";
-                Member<Button>(results, "btnReplace").PerformClick();
+                Get<TextBox>(results, "txtReplace").Text = "sum";
+                Get<Button>(results, "btnReplace").PerformClick();
                 Assert.Equal("Sub A()\r\n    total = sum + 1\r\n    Debug.Print sum\r\nEnd Sub", host.Code.TrimEnd());
             }
         }
@@ -121,8 +119,8 @@ namespace ValneTec.Tests
                 host.Code = "Sub A()\nEnd Sub\n";
                 host.Call("ShowSuperFind");
                 var dialog = host.Field<ValneTec.Forms.FrmFindAll>("dlgFindAll");
-                Member<ComboBox>(dialog, "cbxWhat").Text = "";
-                var e = Assert.Throws<System.ArgumentException>(() => Member<Button>(dialog, "btnFindAll").PerformClick());
+                Get<ComboBox>(dialog, "cbxWhat").Text = "";
+                var e = Assert.Throws<System.ArgumentException>(() => Get<Button>(dialog, "btnFindAll").PerformClick());
                 Assert.StartsWith("the string to find may not be empty", e.Message);
                 Assert.Null(host.Field<UserControlFindResults>("_ucFindResults"));
             }
@@ -136,11 +134,11 @@ namespace ValneTec.Tests
                 host.Code = "Option Explicit\n\nSub A()\nEnd Sub\n";
                 host.Call("ShowAPIViewer");
                 var viewer = host.Field<ValneTec.Forms.FrmAPIViewer>("dlgAPIViewer");
-                var items = Member<ListBox>(viewer, "lstItem");
+                var items = Get<ListBox>(viewer, "lstItem");
                 Assert.Equal(new[] { "FindWindow", "GetTickCount", "Sleep" }, items.Items.Cast<string>());
                 items.SelectedItem = "GetTickCount";
-                Member<Button>(viewer, "btnAdd").PerformClick();
-                Member<Button>(viewer, "btnInsert").PerformClick();
+                Get<Button>(viewer, "btnAdd").PerformClick();
+                Get<Button>(viewer, "btnInsert").PerformClick();
                 Assert.Equal("Option Explicit\r\nPublic Declare PtrSafe Function GetTickCount Lib \"kernel32\" () As Long\r\n\r\nSub A()\r\nEnd Sub", host.Code.TrimEnd());
             }
         }

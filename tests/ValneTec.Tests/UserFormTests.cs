@@ -13,14 +13,13 @@ using ComboBox = System.Windows.Forms.ComboBox;
 using Control = Microsoft.Vbe.Interop.Forms.Control;
 using TextBox = System.Windows.Forms.TextBox;
 using Event = ValneTec.Utils.UserFormControlEventManager.UserFormControlEvent;
+using static ValneTec.Tests.Host;
 
 namespace ValneTec.Tests
 {
     /// <summary>Issue 13: the UserForm builder, the TabIndex Order window, Copy/Paste Special and the Events popup.</summary>
     public class UserFormTests
     {
-        static T Get<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-
         static void Click(object o, string button) => Get<ToolStripButton>(o, button).PerformClick();
 
         /// <summary>A new UserForm in the editor, holding the given controls, and selected.</summary>
