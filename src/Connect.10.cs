@@ -173,14 +173,8 @@ namespace ValneTec
         if(defFolder!=setting.CustomCodeFolder)
           RefreshCustomFolder();
 
-        // The history button needs both the license tier and the registry setting that does not
-        // hide it; the state is refreshed after the dialog because the dialog can change that
-        // setting.
-        bool canShowHistory = LicenseInfo.CurrentTier >= Tiers.MINI;
-        bool canClipboardHistory = ValneTec.Utils.RegEdit.GetHideClipboardHistory();
-
-        _toolbar7_ClipboardHistory.Enabled = (!canClipboardHistory) && canShowHistory;
-        _toolbar7_ClipboardHistory.Visible = (!canClipboardHistory) && canShowHistory;
+        // The state is refreshed after the dialog because the dialog can change that setting.
+        ShowClipboardHistoryToolbar();
       }
       catch (Exception ex)
       {
@@ -189,6 +183,19 @@ namespace ValneTec
       }
       // Runs even after a failure, which the catch block reports.
       GC_Collect();
+    }
+
+    /// <summary>
+    /// The history toolbar needs both the license tier and the registry setting that does not
+    /// hide it; the start and the settings dialog apply this rule.
+    /// </summary>
+    private void ShowClipboardHistoryToolbar()
+    {
+      bool canShowHistory = LicenseInfo.CurrentTier >= Tiers.MINI;
+      bool canClipboardHistory = ValneTec.Utils.RegEdit.GetHideClipboardHistory();
+
+      _toolbar7_ClipboardHistory.Enabled = (!canClipboardHistory) && canShowHistory;
+      _toolbar7_ClipboardHistory.Visible = (!canClipboardHistory) && canShowHistory;
     }
 
     #region comment/uncomment

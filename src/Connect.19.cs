@@ -588,7 +588,11 @@ namespace ValneTec
             DeleteCommandBarButton(ref _buttonRImportFiles1, _buttonRImportFiles1_Click);
             DeleteCommandBarButton(ref _buttonRExportFiles1, _buttonRExportFiles1_Click);
 
-            // The toolbars were added as temporary, so the host drops them itself.
+            // The toolbars are temporary, but the host drops them only when it closes: an unload
+            // within the session deletes them, so that a new load can add them again.
+            foreach (CommandBar bar in new[] { _toolbar1_Utility, _toolbar2_CodeLibraryBasic, _toolbar3_CodeLibraryExperienced,
+                _toolbar4_CodeBuilders, _toolbar5_NewCustom, _toolbar6_CustomCode, _toolbar7_ClipboardHistory })
+                bar?.Delete();
             _toolbar1_Utility = null;
             _toolbar2_CodeLibraryBasic = null;
             _toolbar3_CodeLibraryExperienced = null;

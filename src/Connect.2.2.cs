@@ -696,6 +696,7 @@ namespace ValneTec
             AddClipboardToolbarButtons();
             AddMenuButtons();
             RefreshButtons();
+            ShowClipboardHistoryToolbar();
             RefreshToolbarPosition();
 
             WatchingCodePane();

@@ -343,7 +343,7 @@ namespace ValneTec.Forms {
             }
             // Setting this text raises TxtRange_TextChanged when the text differs, which parses
             // the reference again and regenerates the code.
-            txtRange.Text = GetRangeMarkName(row, col, rowcount, colcount);
+            txtRange.Text = GetRangeMarkName(range.Row, range.Column, rowcount, colcount);
         }
         
         private void FrmArrayBuilder_Load(object sender, EventArgs e) {

@@ -120,19 +120,20 @@ namespace ValneTec.Forms
 								string strCell;
 								// In 1D literal mode the second lower bound is used as a fixed row
 								// (row layout) or column (column layout), and the first bounds are
-								// stepped along the other axis.
+								// stepped along the other axis; both are shifted by the range's
+								// offset from A1.
 								int c = lb2;
 								for (int r = lb1; r <= ub1; r++)
 								{
 									if (bIsRow)
 									{
 										//set cell ref
-										strCell = Convert.ToString(wsActive.Rows[c].Columns[r + nColOffset].Value);
+										strCell = Convert.ToString(wsActive.Rows[c + nRowOffset].Columns[r + nColOffset].Value);
 									}
 									else
 									{
 										//set cell ref
-										strCell = Convert.ToString(wsActive.Rows[r + nRowOffset].Columns[c].Value);
+										strCell = Convert.ToString(wsActive.Rows[r + nRowOffset].Columns[c + nColOffset].Value);
 									}
 
 									//code

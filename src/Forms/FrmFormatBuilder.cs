@@ -6,8 +6,9 @@ using ValneTec.Utils;
 namespace ValneTec.Forms
 {
     /// <summary>
-    /// Builds a VBA Format(expression, "pattern") call. Shown modeless by Connect.FormatsClick,
-    /// Insert hands GeneratedCode to Connect.DlgFormatClickDone. Shown as a dialog after Init by
+    /// Builds a VBA Format(expression,"pattern") call, with no space so that InsertLine splices it
+    /// in at the caret. Shown modeless by Connect.FormatsClick, Insert hands GeneratedCode to
+    /// Connect.DlgFormatClickDone. Shown as a dialog after Init by
     /// Connect.GetFormatString, OK sets dialogResult and GetFormatString returns the pattern only.
     /// </summary>
     public partial class FrmFormatBuilder : Form
@@ -135,7 +136,7 @@ namespace ValneTec.Forms
         private void GenerateCode()
         {
             string format = txtFormat.Text;
-            strCode = "Format(" + txtExpression.Text.Trim() + ", " + format.PutQuote() + ")";
+            strCode = "Format(" + txtExpression.Text.Trim() + "," + format.PutQuote() + ")";
             txtCode.Text = strCode;
         }
 

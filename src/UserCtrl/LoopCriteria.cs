@@ -17,9 +17,9 @@ namespace ValneTec.UserCtrl
         private Enum_Loops _loopType;
 
         /// <summary>
-        /// Set while the properties fill the controls, so that only the user's own changes raise
-        /// CriteriaChanged. FrmLoops regenerates its code after setting them, and its code
-        /// generation writes default values back through CrtValue and CrtNth.
+        /// Set while CrtValue, CrtNth and the list reload fill the controls, so that those don't
+        /// raise CriteriaChanged: FrmLoops's code generation writes default values back through
+        /// CrtValue and CrtNth.
         /// </summary>
         private bool bSetting = false;
 
@@ -66,13 +66,10 @@ namespace ValneTec.UserCtrl
             set
             {
                 // An index at or past the item count is ignored, and the current selection stays.
+                // A new index raises CriteriaChanged, as a pick by hand does, so a preset's
+                // criterion shows in the code at once.
                 if (cbxCriteria.Items.Count > value)
-                {
-                    bool old = bSetting;
-                    bSetting = true;
                     cbxCriteria.SelectedIndex = value;
-                    bSetting = old;
-                }
             }
         }
 

@@ -81,17 +81,28 @@ namespace ValneTec.Tests
         }
 
         [Fact]
-        public void ARangeAwayFromA1GivesTwoDimensionsAndReadsEachCellAtItsOffset()
+        public void RangesAwayFromA1ReadEachCellAtItsOffsetAndRangeResetTakesTheSelection()
         {
             using (var host = new Host())
             {
                 Worksheet ws = host.Book.Sheets["Sheet1"];
                 ws.get_Range("B2").Value = "p"; ws.get_Range("C2").Value = "q";
                 ws.get_Range("B3").Value = "r"; ws.get_Range("C3").Value = "s";
+                ws.get_Range("C4").Value = "t"; ws.get_Range("E7").Value = "e"; ws.get_Range("F7").Value = "f";
                 var dlg = Open(host, 0, "String", "B2:C3", "rbReadHardcode");
                 Assert.Equal(new[] { "Sub A()", "    Dim myArray(1 To 2, 1 To 2) As String",
                     "    myArray(1, 1) = \"p\"", "    myArray(1, 2) = \"q\"", "    myArray(2, 1) = \"r\"", "    myArray(2, 2) = \"s\"", "", "End Sub" },
                     Insert(host, dlg));
+
+                // One column below row 1, and one row right of column A.
+                dlg = Open(host, 0, "String", "C2:C4", "rbReadHardcode");
+                Assert.Equal(new[] { "    myArray(1) = \"q\"", "    myArray(2) = \"s\"", "    myArray(3) = \"t\"" }, Insert(host, dlg).Skip(2).Take(3));
+                dlg = Open(host, 0, "String", "E7:F7", "rbReadHardcode");
+                Assert.Equal(new[] { "    myArray(1) = \"e\"", "    myArray(2) = \"f\"" }, Insert(host, dlg).Skip(2).Take(2));
+
+                host.Excel.Selection = ws.get_Range("C2:C4");
+                Get<Button>(dlg, "btnRangeReset").PerformClick();
+                Assert.Equal("C2:C4", Get<TextBox>(dlg, "txtRange").Text);
             }
         }
 

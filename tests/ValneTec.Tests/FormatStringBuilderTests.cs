@@ -65,15 +65,16 @@ namespace ValneTec.Tests
         {
             using (var host = new Host())
             {
-                host.Code = "Sub A()\n\nEnd Sub\n";
-                host.Pane.SetSelection(2, 1, 2, 1);
+                host.Code = "Sub A()\n    s = \nEnd Sub\n";
+                host.Pane.SetSelection(2, 9, 2, 9);
                 host.Call("FormatsClick");
                 var dlg = host.Field<FrmFormatBuilder>("dlgFormatBuilder");
-                Get<TextBox>(dlg, "txtExpression").Text = "dtStart";
-                Get<ListBox>(dlg, "lstFormats").SelectedItem = "dd/mm/yyyy";
+                Get<TextBox>(dlg, "txtExpression").Text = "Date";
+                Get<ListBox>(dlg, "lstFormats").SelectedItem = "yyyy-mm-dd";
                 Get<Button>(dlg, "btnInsert").PerformClick();
 
-                Assert.Contains("Sub A()\r\n    Format(dtStart, \"dd/mm/yyyy\")\r\n", host.Code);
+                Assert.Equal(new[] { "Sub A()", "s = Format(Date,\"yyyy-mm-dd\")", "End Sub" },
+                    host.Code.TrimEnd().Split(new[] { "\r\n" }, StringSplitOptions.None).Select(l => l.TrimEnd()));
             }
         }
 

@@ -129,6 +129,13 @@ namespace ValneTec.Tests
                 Assert.True(dlg.EnableCriteria);
                 Assert.Contains(".Delete", dlg.GeneratedCode);
 
+                // The next preset's criterion shows in the code at once, as one picked by hand does.
+                menu = new ContextMenuStrip();
+                host.Call("AddNewCustomSubMenuRecure", null, menu, "loops", "menu");
+                ToolStripMenuItem cells = menu.Items.Cast<ToolStripMenuItem>().Single(i => i.Text == "Cells");
+                cells.DropDownItems.Cast<ToolStripItem>().Single(i => (string)i.Tag == "lp-cell-clearcontents-errors").PerformClick();
+                Assert.Contains("If WorksheetFunction.IsError(Cell.Value) Then", dlg.GeneratedCode);
+
                 menu = new ContextMenuStrip();
                 host.Call("AddNewCustomSubMenuRecure", null, menu, "copypaste", "menu");
                 ((ToolStripMenuItem)menu.Items[0]).DropDownItems[0].PerformClick();

@@ -54,6 +54,7 @@ namespace ValneTec.Tests
                 using (var host = new Host())
                 {
                     Assert.False(host.Control("ValneTec - Code Builders", "Loops").Visible);
+                    Assert.False(host.Toolbar("ValneTec - Clipboard History").Visible);
                 }
             }
             finally

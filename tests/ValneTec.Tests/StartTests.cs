@@ -1,5 +1,6 @@
 using System.Linq;
 using Microsoft.Office.Core;
+using PelneLia.Interop.Extensibility;
 using Xunit;
 
 namespace ValneTec.Tests
@@ -39,8 +40,16 @@ namespace ValneTec.Tests
                 Assert.Contains("\n'    x = 1", host.Code);
             }
 
-            // Unloading deletes every control the add-in added, the right-click menu's too.
-            Assert.All(toolbars.Concat(new[] { "Code Window" }), caption => Assert.Equal(0, host.Toolbar(caption).Controls.Count));
+            // Unloading deletes the toolbars and every control the add-in added, the right-click menu's too.
+            Assert.Empty(host.Vbe.CommandBars.Cast<CommandBar>().Select(b => b.Name).Intersect(toolbars));
+            Assert.Equal(0, host.Toolbar("Code Window").Controls.Count);
+
+            // Loading it again in the same session, as the Add-In Manager does, adds them back.
+            var again = new Connect();
+            System.Array custom = new object[0];
+            again.OnConnection(host.Vbe, ext_ConnectMode.ext_cm_AfterStartup, new PelneLia.Interop.VBAExtensibility.AddInClass("ValneTec.Connect"), ref custom);
+            Assert.All(toolbars, caption => Assert.NotEqual(0, host.Toolbar(caption).Controls.Count));
+            again.OnDisconnection(ext_DisconnectMode.ext_dm_UserClosed, ref custom);
         }
     }
 }

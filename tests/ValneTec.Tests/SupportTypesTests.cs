@@ -57,6 +57,7 @@ namespace ValneTec.Tests
                     Assert.False(host.Field<bool>("bActivated"));
                     Assert.False(LicService.UsingTrial);
                     Assert.Equal(Tiers.Nothing, LicenseInfo.CurrentTier);
+                    Assert.False(host.Toolbar("ValneTec - Clipboard History").Visible);
                 }
             }
             finally
