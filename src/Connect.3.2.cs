@@ -650,7 +650,7 @@ namespace ValneTec
 
             }
 
-            strCode = "Private Sub Worksheet_" + strEvent + "(" + strParamForSub + ")" + Environment.NewLine + strCode + Environment.NewLine + "End Sub" + Environment.NewLine;
+            strCode = "Private Sub " + (bIsWorkbook ? "Workbook_" : "Worksheet_") + strEvent + "(" + strParamForSub + ")" + Environment.NewLine + strCode + Environment.NewLine + "End Sub" + Environment.NewLine;
 
 
             #region Optional         

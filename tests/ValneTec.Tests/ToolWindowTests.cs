@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Microsoft.Office.Interop.Excel;
 using PelneLia.Interop.VBAExtensibility;
 using ValneTec.UserCtrl;
 using Xunit;
@@ -144,16 +145,60 @@ namespace ValneTec.Tests
         }
 
         [Fact]
-        public void CodeFragmentsAndCodeGeneratorWindowsOpen()
+        public void CodeGeneratorWindowOpens()
+        {
+            using (var host = new Host())
+            {
+                host.Call("ShowCodeGenerator");
+                Assert.True(host.Vbe.Windows.Item("AI Code Generator").Visible);
+                Assert.NotNull(host.Field<UserControlCodeGenerator>("_ucCodeGenerator"));
+            }
+        }
+
+        static string ModuleText(Host host, string name)
+        {
+            CodeModule module = host.Vbe.ActiveVBProject.VBComponents.Item(name).CodeModule;
+            return module.get_Lines(1, module.CountOfLines).TrimEnd();
+        }
+
+        [Fact]
+        public void CodeFragmentsGivesTheSelectedCodeToANewButtonAndToAChangeOfARange()
+        {
+            using (var host = new Host())
+            {
+                host.Code = "Sub A()\n    MsgBox \"Hi\"\nEnd Sub\n";
+                host.Pane.SetSelection(2, 1, 2, 16);
+                host.Call("ShowCodeFragment");
+                Assert.True(host.Vbe.Windows.Item("Code Fragments").Visible);
+                var window = host.Field<UserControlCodeFragment>("_ucCodeFragment");
+                Assert.Equal("    MsgBox \"Hi\"", Get<TextBox>(window, "txtCode").Text);
+
+                Get<TextBox>(window, "txtMacroName").Text = "SayHi";
+                Get<Button>(window, "btnCreate").PerformClick();
+                Worksheet ws = host.Book.Sheets["Sheet1"];
+                Shape button = ws.Shapes.Cast<Shape>().Single();
+                Assert.Equal(("Run Macro", "'Book1'!Sheet1.SayHi"), (button.TextFrame.Characters().Text, button.OnAction));
+
+                host.Excel.Selection = ws.get_Range("B2:B5");
+                Get<ComboBox>(window, "cbxTrigger").SelectedItem = "Cells - Value Change";
+                Get<Button>(window, "btnCreate").PerformClick();
+                Assert.Equal("Private Sub Worksheet_Change(ByVal Target As Range)\r\n    If Not Intersect(Target, Range(\"B2:B5\")) Is Nothing Then\r\n" +
+                    "        MsgBox \"Hi\"\r\n    End If\r\nEnd Sub\r\nSub SayHi()\r\n    MsgBox \"Hi\"\r\nEnd Sub", ModuleText(host, "Sheet1"));
+            }
+        }
+
+        [Fact]
+        public void AWorkbookEventGoesToTheWorkbooksModuleAsAWorkbookProcedure()
         {
             using (var host = new Host())
             {
                 host.Call("ShowCodeFragment");
-                host.Call("ShowCodeGenerator");
-                Assert.True(host.Vbe.Windows.Item("Code Fragments").Visible);
-                Assert.True(host.Vbe.Windows.Item("AI Code Generator").Visible);
-                Assert.NotNull(host.Field<UserControlCodeFragment>("_ucCodeFragment"));
-                Assert.NotNull(host.Field<UserControlCodeGenerator>("_ucCodeGenerator"));
+                var window = host.Field<UserControlCodeFragment>("_ucCodeFragment");
+                Get<TextBox>(window, "txtCode").Text = "MsgBox SaveAsUI";
+                Get<ComboBox>(window, "cbxTrigger").SelectedItem = "Workbook - Before Save";
+                Get<Button>(window, "btnCreate").PerformClick();
+                Assert.Equal("Private Sub Workbook_BeforeSave(ByVal SaveAsUI As Boolean, Cancel As Boolean)\r\n    MsgBox SaveAsUI\r\nEnd Sub",
+                    ModuleText(host, "ThisWorkbook"));
             }
         }
     }
