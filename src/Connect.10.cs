@@ -580,10 +580,15 @@ namespace ValneTec
       CodePane cp = _vbe.ActiveCodePane;
 
       List<CodePosInfo> retCodePosInfo = new List<CodePosInfo>();
-      int nStartLine, nStartCol, nEndLine, nEndCol;
-      cp.GetSelection(out nStartLine, out nStartCol, out nEndLine, out nEndCol);
+      int nStartLine = 0, nStartCol = 0, nEndLine = 0, nEndCol = 0;
+      if (cp != null)
+        cp.GetSelection(out nStartLine, out nStartCol, out nEndLine, out nEndCol);
 
-      if (bProcedure)
+      if ((bProcedure || bModule) && cp == null)
+      {
+        // No code window is open, so there is no procedure or module to search.
+      }
+      else if (bProcedure)
       {
         int nLine;
         int bodyLine;
@@ -827,7 +832,7 @@ namespace ValneTec
       Int32 nLine = module.CountOfDeclarationLines + 1;
       // Walks only Sub/Function procedures (vbext_pk_Proc). The name match ignores case.
       // nStartLine is the declaration line, while nEndLine is derived from the start line
-      // including leading comments, and strBody takes lineCount lines from the declaration line.
+      // including leading comments, and strBody runs from the declaration line up to nEndLine.
       while (nLine < module.CountOfLines)
       {
         //get proc name  proc type
@@ -846,7 +851,7 @@ namespace ValneTec
           {
             nStartLine = bodyLine;
             nEndLine = startLine + lineCount;
-            strBody = module.get_Lines(nStartLine, lineCount);
+            strBody = module.get_Lines(nStartLine, nEndLine - nStartLine);
             return;
           }
           //get next line
@@ -886,9 +891,9 @@ namespace ValneTec
           int startLine2 = module.get_ProcStartLine(procName, procKind);
           //get proc count lines
           int lineCount = module.get_ProcCountLines(procName, procKind);
-          // The end bound is inclusive, so the line just after the procedure still counts as
+          // The end bound is exclusive, so the line just after the procedure does not count as
           // inside it.
-          if (startLine >= startLine2 && startLine <= startLine2 + lineCount)
+          if (startLine >= startLine2 && startLine < startLine2 + lineCount)
             return procName;
 
           //get next line

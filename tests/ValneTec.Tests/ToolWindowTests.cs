@@ -81,6 +81,12 @@ namespace ValneTec.Tests
                     hits.Add(string.Join(" ", list.Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text + ":" + i.SubItems[3].Text)));
                 }
                 Assert.Equal(new[] { "8:5 8:9 8:10", "1:5 4:5 8:9 8:10", "1:5 4:5" }, hits);
+
+                // With no code window open, a search of the project still lists its hits.
+                host.Pane.Window.Close();
+                host.Connect.FindAll("xx", false, false, false, false, true, false);
+                var found = Get<ListView>(host.Field<UserControlFindResults>("_ucFindResults"), "lvResults");
+                Assert.Equal(new[] { "8:9" }, found.Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text + ":" + i.SubItems[3].Text));
             }
         }
 
