@@ -51,7 +51,7 @@ namespace ValneTec
                     break;
                 }
             }
-            foreach (Excel.Worksheet ws in vWorkbook.Sheets)
+            foreach (Excel.Worksheet ws in vWorkbook.Worksheets)
             {
                 SheetsList.Add(ws.Name);
             }
@@ -183,7 +183,7 @@ namespace ValneTec
                 }
             }
 
-            foreach (Excel.Worksheet ws in vWorkbook.Sheets)
+            foreach (Excel.Worksheet ws in vWorkbook.Worksheets)
             {
                 SheetsList.Add(ws.Name);
             }
