@@ -446,11 +446,11 @@ namespace ValneTec
             string strProc = dlgStringBuilder.ProcToInsert;
             int line_insertion = dlgStringBuilder.LineToInsert;
             int col_insertion = dlgStringBuilder.ColToInsert;
-            // A column of -1 means "insert whole lines". Any other value below 1 is clamped to the
-            // first column.
+            // A column of -1 means "insert whole lines". Columns count from 0, the start of the
+            // line, and any other value below 0 is clamped to it.
             bool bIsAppend = col_insertion == -1;
-            if (col_insertion < 1)
-                col_insertion = 1;
+            if (col_insertion < 0)
+                col_insertion = 0;
 
             string msg;
             int index, lineCount;
