@@ -323,7 +323,7 @@ namespace ValneTec
                                             bAdd1 = false;
                                         }
                                         else {
-                                            if (j > iSelectLine)
+                                            if (j > iSelectLine && sLowerLine.Length >= 10 && sLowerLine.Substring(0, 10) == "end select")
                                             {
                                                 iSelectLine = -1;
                                                 iCaseLine = -1;
@@ -352,14 +352,14 @@ namespace ValneTec
                                     sRef = Utils.StringUtils.ExtractLabel(sLine);
                                     // When removing numbers, a line with no label loses the
                                     // padding width of j plus two. That only happens when it has
-                                    // at least two leading blanks, so a padded line like "   x" on
-                                    // line 5 becomes " x".
+                                    // at least that many leading blanks, so a padded line like "   x" on
+                                    // line 5 becomes "x".
                                     if (bAllowed)
                                     {
                                         if (sRef == "")
                                         {
                                             int startBlank = sLine.Length - sLine.TrimStart().Length; //get number of white spaces in front
-                                            if (startBlank >= sRef.Length + 2) sLine = sLine.Substring(j.ToString().Length + 2);
+                                            if (startBlank >= j.ToString().Length + 2) sLine = sLine.Substring(j.ToString().Length + 2);
                                         }
                                         else {
                                             // Tries "label: " first so the space written after the
@@ -369,12 +369,11 @@ namespace ValneTec
                                         }
                                     }else{
                                         // When adding numbers, an existing numeric label is cut
-                                        // off by the width of j. This assumes the old number has
-                                        // the same digit count as the current line number.
+                                        // off by the width of that label and its colon.
                                         if (sRef != "")
                                         {
                                             //Remove original
-                                            sLine = sLine.Substring(j.ToString().Length + 1);
+                                            sLine = sLine.Substring(sRef.Length + 1);
                                         }
                                         if (bAdd1) sLine = j.ToString() + ": " + sLine;
                                         else sLine = Utils.StringUtils.Space(j.ToString().Length + 2) + sLine;

@@ -94,7 +94,7 @@ namespace ValneTec.Tests
                 host.Code = code;
                 Activated(host, () => Button(host, "_buttonLineNumbers").Execute());
                 Assert.Equal("Sub A()\r\n2:     On Error GoTo 100\r\n3:     Select Case x\r\n           Case 1\r\n5:             y = 1 + _\r\n                2\r\n" +
-                    "7:         Case Else\r\n8:     End Select\r\n   #If VBA7 Then\r\n10:     z = 3\r\n    #End If\r\n12:     Exit Sub\r\n100:\r\n14:     MsgBox \"e\"\r\nEnd Sub", host.Code);
+                    "           Case Else\r\n8:     End Select\r\n   #If VBA7 Then\r\n10:     z = 3\r\n    #End If\r\n12:     Exit Sub\r\n100:\r\n14:     MsgBox \"e\"\r\nEnd Sub", host.Code);
                 Activated(host, () => Button(host, "_buttonLineNumbers").Execute());
                 Assert.Equal(code.Replace("\n", "\r\n"), host.Code);
             }
