@@ -43,10 +43,10 @@ public partial class Connect
             var nInd = curLineCode.IndexOf("sub");
             string rvStr = "";
             if (nInd == 0) {
-                var nInd1 = curLineCode.IndexOf("()");
-                // Keeps everything up to and including "()", e.g. "sub test() ..." gives "sub
-                // test()"; starting at index 0 makes the length nInd1 + 2.
-                rvStr = curLineCode.Substring(nInd, nInd1 + 2);
+                var nInd1 = curLineCode.IndexOf(")");
+                // Keeps everything up to and including the first ")", e.g. "sub test() ..." gives "sub
+                // test()"; starting at index 0 makes the length nInd1 + 1.
+                rvStr = curLineCode.Substring(nInd, nInd1 + 1);
             }
 
             if (rvStr != "") {
@@ -239,6 +239,7 @@ public partial class Connect
             wbOut.Sheets.Add();
         }
         // Manual calculation stops the report workbook recalculating after each cell write.
+        XlCalculation prevCalculation = wbOut.Application.Calculation;
         wbOut.Application.Calculation = XlCalculation.xlCalculationManual;
         Worksheet wsExcelNamedRanges = (Worksheet)wbOut.Sheets[1];
         wsExcelNamedRanges.Name = "Excel_Named_Ranges";
@@ -280,6 +281,7 @@ public partial class Connect
         wsShapeProcs.Columns.EntireColumn.AutoFit();
         wsProcedure.Columns.EntireColumn.AutoFit();
         wsFormulas.Columns.EntireColumn.AutoFit();
+        wbOut.Application.Calculation = prevCalculation;
 
         waitForm.Close();
 
@@ -310,13 +312,12 @@ public partial class Connect
                 long FormulaResultErros = 0;
                 long FormulaInputErros = 0;
                 Microsoft.Office.Interop.Excel.Range usedRange = ws.UsedRange;
-                // UsedRange is read as a size only, and rows and columns are then counted from A1,
-                // so a used range that starts later is scanned from the top-left.
+                // Rows and columns are counted from the used range's own top-left cell.
                 for (long rowCount = usedRange.Rows.Count, colCount = usedRange.Columns.Count, row = 1; row <= rowCount; row++)
                 {
                     for (long col = 1; col <= colCount; col++)
                     {
-                        dynamic obj = ws.Rows[row].Columns[col];
+                        dynamic obj = usedRange.Cells[row, col];
                         string value1 = obj.Text;
                         value1 = value1.ToLower();
                         // Any cell whose displayed text holds "#" counts, including plain text

@@ -172,6 +172,8 @@ namespace ValneTec.Tests
                 string log = new DirectoryInfo(Path.GetDirectoryName(typeof(Connect).Assembly.Location))
                     .GetFiles("*_Book1.log", SearchOption.AllDirectories).OrderBy(f => f.LastWriteTimeUtc).Last().FullName;
                 Assert.Contains("Successfully Done!", File.ReadAllText(log));
+                // The report switched Excel to manual calculation only while it was built.
+                Assert.Equal(Microsoft.Office.Interop.Excel.XlCalculation.xlCalculationAutomatic, host.Excel.Calculation);
             }
         }
 
