@@ -74,6 +74,7 @@ public partial class Connect: IDTExtensibility2
                     if (iExcl == -1)
                         iExcl = sRefTo.Length - 1;
                     sRow = sRefTo.Substring(1, iExcl - 1);           // This section replaced with shorter actual wd Sheet name
+                    sTemp = sRow;
                     sRow = sRow.Replace("\'", "");
 
                     sRefTo = sRow + sShortRefTo;
@@ -88,7 +89,7 @@ public partial class Connect: IDTExtensibility2
                 wsOut.Cells[lRow, 2] = sRow;
                 string sRef = sRefTo; ;
                 sHeaderAddr = sHLAddr;
-                sTemp = sRow + sShortRefTo;
+                sTemp = sTemp + sShortRefTo;
                 wsOut.Hyperlinks.Add(wsOut.Cells[lRow, 4], sHeaderAddr, sTemp, sScreenTip, sRef);
                 
                 lRow = lRow + 1;
@@ -208,7 +209,7 @@ public partial class Connect: IDTExtensibility2
 
         if (strErrorTarget == "") return;
 
-        string strError= String.Format("Error On RunShapeProcedures: Sheet Name: {0}, Shape Name: {1}, Exception: Can't access {2}", ws.Name, shp.Name, strErrorTarget);
+        string strError= String.Format("Error On RunShapeProcedures: Sheet Name: {0}, Shape Name: {1}, Exception: Can't access {2}", ws.Name, shpError.ErrorOnName ? "" : shp.Name, strErrorTarget);
 
         logfile.WriteLine(strError, 2, true);
 
