@@ -328,10 +328,10 @@ public partial class Connect : PelneLia.Interop.Extensibility.IDTExtensibility2
         string returnValue = this._VBE.Version;
         string[] keyVersions = RegEdit.GetVBAVersionList();
 
-        double version = Convert.ToDouble(returnValue);
+        double version = Convert.ToDouble(returnValue, System.Globalization.CultureInfo.InvariantCulture);
         foreach (string value in keyVersions)
         {
-            double keyVersion = Convert.ToDouble(value);
+            double keyVersion = Convert.ToDouble(value, System.Globalization.CultureInfo.InvariantCulture);
             if (keyVersion <= version)
             {
                 returnValue = value;
