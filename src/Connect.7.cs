@@ -32,7 +32,7 @@ namespace ValneTec
                 wsOut.Cells[num, i].Font.Bold = true;
             }
             num += 1L;
-            foreach (Exceller.Worksheet @White in wb.Sheets)
+            foreach (Exceller.Worksheet @White in wb.Worksheets)
             {
                 foreach (Exceller.Shape shape in @White.Shapes)
                 {
