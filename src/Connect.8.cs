@@ -187,8 +187,9 @@ namespace ValneTec
 
             //find the last instance
             p = strTemp.LastIndexOf(")");
-            // If there is a "(" but no ")" after it, p is -1 and Substring throws.
-            strTemp = strTemp.Substring(0, p);
+            // If there is a "(" but no ")" after it, the rest of the text after "(" is kept.
+            if (p != -1)
+                strTemp = strTemp.Substring(0, p);
 
             return strTemp.Trim();
         }
@@ -391,10 +392,11 @@ namespace ValneTec
 
             intPos = strTemp.IndexOf("(");
             strTemp = strTemp.Substring(intPos + 1);
+            intPos = strTemp.Length;
 
             int intBalance = 1;
 
-            for (int i = 1; i < strTemp.Length; i++)
+            for (int i = 0; i < strTemp.Length; i++)
             {
                 string strAfterBracket = strTemp.Substring(i, 1);
 
@@ -411,8 +413,8 @@ namespace ValneTec
                 }
             }
 
-            // If no closing bracket balances, intPos still holds the index of the opening "(" and
-            // the text is cut at that point rather than at a matching ")".
+            // If no closing bracket balances, intPos holds the length of the text and the whole
+            // remaining text is kept.
             strTemp = strTemp.Substring(0, intPos);
 
 
