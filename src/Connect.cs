@@ -241,12 +241,6 @@ public partial class Connect : IDTExtensibility2
 		keyboardHook.AutoRepeat = false;
 		keyboardHook.EngageLocal();
 		HookList.Add(keyboardHook);
-		// The Ctrl+Shift+F hook is engaged and added to HookList a second time here, so HookList
-		// holds it twice.
-		keyboardHook.AllowPassThrough = true;
-		keyboardHook.AutoRepeat = false;
-		keyboardHook.EngageLocal();
-		HookList.Add(keyboardHook);
 	}
 
 	/// <summary>
