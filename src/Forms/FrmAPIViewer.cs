@@ -185,6 +185,7 @@ namespace ValneTec.Forms
 			cbxAPIType.SelectedIndex = 1;
 			optPublic.Checked = true;
 			txtSelectedItems.Text = "";
+			lstCode.Clear();
 			btnRemove.Enabled = false;
 			btnClear.Enabled = false;
 			btnInsert.Enabled = false;
@@ -254,7 +255,7 @@ namespace ValneTec.Forms
 			{
 				string str1 = strFind.Substring(0, n);
 				int r = lstItem.FindString(str1);
-				if (r > 0)
+				if (r >= 0)
 				{
 					nMaxMatch = r;
 				}
@@ -330,9 +331,10 @@ namespace ValneTec.Forms
 		private void BtnInsert_Click(object sender, System.EventArgs e)
 		{
             string strCode = txtSelectedItems.Text;
-            // Only "Declare Function" gets PtrSafe. The text in the box and the copied text are
-            // left as they are.
+            // "Declare Function" gets PtrSafe, and "Declare Sub" too on a 64-bit host. The text in
+            // the box and the copied text are left as they are.
             strCode = strCode.Replace("Declare Function", "Declare PtrSafe Function");
+            if (bIsX64) strCode = strCode.Replace("Declare Sub", "Declare PtrSafe Sub");
             connect.InsertCode(strCode, true);
         }
 
