@@ -161,8 +161,9 @@ namespace ValneTec.Forms
                     break;
                 }
 
-                // The name cell has no default value, so this line needs a name in every real row.
-                string sFieldName = dr.Cells[0].Value.ToString().Replace(" ", "");
+                // The name cell has no default value, so a row without a name is skipped.
+                string sFieldName = (dr.Cells[0].Value?.ToString() ?? "").Replace(" ", "");
+                if (sFieldName == "") continue;
                 string sType = dr.Cells[1].Value.ToString();
                 string sTypePrefix = StringUtils.GetPrefixOfType(sType);
 
