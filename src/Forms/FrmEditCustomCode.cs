@@ -909,6 +909,9 @@ namespace ValneTec.Forms
                 {
                     try
                     {
+                        XmlDocument docNew = new XmlDocument();
+                        docNew.XmlResolver = null;
+                        docNew.Load(strCodePath);
                         doc.XmlResolver = null;
                         doc.Load(strCodePath);
                         bSave = true;
