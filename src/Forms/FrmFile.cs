@@ -947,6 +947,7 @@ namespace ValneTec.Forms
 			strCode=strCode.AddCode("Sub "+ strSubName+"()",0);
 
 			strCode=strCode.AddCode("Dim emsg As String",4);
+			strCode=strCode.AddCode("On Error GoTo endmacro",4);
 			strCode=strCode.AddCode("Application.ScreenUpdating = False",4);
 			strCode=strCode.AddCode("Application.Calculation = xlManual",4);
 			strCode=strCode.AddCode("Application.DisplayAlerts = False",4);
@@ -1015,8 +1016,8 @@ namespace ValneTec.Forms
 					strCode=strCode.AddCode("Dim wsTo As Worksheet, nRow As Long");
 					strCode=strCode.AddCode(MakeSheetCode("wsTo","",txtToSheet.Text));
 					// Row 1048576 is the last row of a modern worksheet. End(xlUp) from there
-					// gives the lowest used row in column A, and that is where merging starts.
-					strCode=strCode.AddCode("nRow = wsTo.Range("+"A1048576".PutQuote()+").End(xlUp).Row",4,2);
+					// gives the lowest used row in column A, and merging starts on the row below it.
+					strCode=strCode.AddCode("nRow = wsTo.Range("+"A1048576".PutQuote()+").End(xlUp).Row + 1",4,2);
 					break;
 				case FileAction.DeleteFiles:
 					break;
@@ -1983,6 +1984,8 @@ namespace ValneTec.Forms
 		#region OutputSheetRange Tab
 		private void TxtDestination_TextChanged(object sender, System.EventArgs e)
 		{
+			strDestination=txtDestination.Text.Trim();
+			if (strDestination!="" && !strDestination.EndsWith("\\")) strDestination+="\\";
 			UpdatePreviewer();
 		}
 
