@@ -169,10 +169,12 @@ namespace ValneTec.Forms
                 lstGitName.Items.Clear();
                 lstGitItem.Clear();
 
-                // With no results the paging controls are left untouched, so they still show the
-                // previous query's pages.
+                // With no results the paging controls are reset to show no pages.
                 if (nTotalCount == 0)
+                {
+                    SetPage(0);
                     return true;
+                }
 
                 // Must run after nTotalCount is set, because the page count is derived from it.
                 SetPage(page);
@@ -254,16 +256,16 @@ namespace ValneTec.Forms
 
         /// <summary>
         /// A folder with no children is fetched once and cached as child nodes; later clicks only
-        /// toggle it. A file is downloaded into the viewer. Every exception is swallowed, which
-        /// also leaves the wait window open.
+        /// toggle it. A file is downloaded into the viewer. Any exception closes the wait window
+        /// and is shown in a message box.
         /// </summary>
         private async void TvContent_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
         {
+            WaitWndFun waitForm = new WaitWndFun();
             try
             {
                 TreeNode node = e.Node;
 
-                WaitWndFun waitForm = new WaitWndFun();
                 // A node with children is already loaded, so no wait window is shown for a plain
                 // expand or collapse.
                 if (node.Nodes.Count == 0)
@@ -351,15 +353,20 @@ namespace ValneTec.Forms
                 }
                 waitForm.Close();
             }
-            catch { }
+            catch (Exception ex)
+            {
+                waitForm.Close();
+
+                MessageBox.Show(ex.Message, Resources._Error);
+            }
         }
         private async void BtnMoveFirst_Click(object sender, EventArgs e)
         {
             SetPage(1);
             await GitSearch(QueryText, 1, nCountPerPage);
-            // Assumes the fetched page is not empty; an empty or failed page leaves no item at
-            // index 0 to select.
-            lstGitName.SelectedIndex = 0;
+            // An empty or failed page leaves no item at index 0, so nothing is selected then.
+            if (lstGitName.Items.Count > 0)
+                lstGitName.SelectedIndex = 0;
             // Clearing the text fires TxtFile_TextChanged, which disables both insert buttons.
             txtFile.Text = "";
         }
@@ -370,7 +377,8 @@ namespace ValneTec.Forms
             // is the page then requested.
             SetPage(--nPageIndex);
             await GitSearch(QueryText, nPageIndex, nCountPerPage);
-            lstGitName.SelectedIndex = 0;
+            if (lstGitName.Items.Count > 0)
+                lstGitName.SelectedIndex = 0;
             txtFile.Text = "";
         }
 
@@ -378,7 +386,8 @@ namespace ValneTec.Forms
         {
             SetPage(++nPageIndex);
             await GitSearch(QueryText, nPageIndex, nCountPerPage);
-            lstGitName.SelectedIndex = 0;
+            if (lstGitName.Items.Count > 0)
+                lstGitName.SelectedIndex = 0;
             txtFile.Text = "";
         }
 
@@ -386,7 +395,8 @@ namespace ValneTec.Forms
         {
             SetPage(nPageCount);
             await GitSearch(QueryText, nPageIndex, nCountPerPage);
-            lstGitName.SelectedIndex = 0;
+            if (lstGitName.Items.Count > 0)
+                lstGitName.SelectedIndex = 0;
             txtFile.Text = "";
         }
 
