@@ -247,7 +247,7 @@ namespace ValneTec.Forms {
 			if(category == "") return;
 			// The column order (index, category, id, name, tag) is read back by position
 			// elsewhere: SubItems[0] is the index and SubItems[1] is the category.
-			string[] lvValues = new string[5] { nElementIndex.ToString(), category, strId, strName, strTagName };
+			string[] lvValues = new string[5] { (nElementIndex - 1).ToString(), category, strId, strName, strTagName };
 			ListViewItem lvi = lvElementAll.Items.Add(new ListViewItem(lvValues));
 			// Tag holds the live HtmlElement so the selection handler can read its OuterHtml
 			// later.
@@ -574,8 +574,8 @@ namespace ValneTec.Forms {
 			try {
 				doc.LoadXml(strOuterHtml);
 			}
-			catch { return; }
-			foreach(XmlAttribute attr in doc.DocumentElement.Attributes) {
+			catch { }
+			if(doc.DocumentElement != null) foreach(XmlAttribute attr in doc.DocumentElement.Attributes) {
 				string[] array = new string[] { attr.Name, attr.Value };
 				lvProperty.Items.Add(new ListViewItem(array));
 			}
@@ -884,6 +884,7 @@ namespace ValneTec.Forms {
 		private void BtnCopy_Click(object sender, EventArgs e) {
 			// This copies the most recently generated macro, which every list or option change
 			// regenerates.
+			if(strCode == "") return;
 			Clipboard.SetText(strCode);
 			bInsert = false;
 		}
