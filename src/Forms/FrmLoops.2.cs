@@ -390,9 +390,9 @@ namespace ValneTec.Forms
                     break;
 
                 case Enum_Actions_Column.Resize:
-                    // ActValue is written without quotes, so it must be a number for the Width
+                    // ActValue is written without quotes, so it must be a number for the ColumnWidth
                     // assignment.
-                    strCode = StringUtils.AddCode(strCode, string.Format("{0}.Width = ", rng) + action.ActValue, ns);
+                    strCode = StringUtils.AddCode(strCode, string.Format("{0}.ColumnWidth = ", rng) + action.ActValue, ns);
                     break;
 
                 case Enum_Actions_Column.CopyPaste:
@@ -458,7 +458,7 @@ namespace ValneTec.Forms
 
                 case Enum_Actions_Column.Resize:
                     // Unquoted, as in the no-loop case: ActValue must be numeric.
-                    strCode = StringUtils.AddCode(strCode, "iCol.Width = " + action.ActValue, ns);
+                    strCode = StringUtils.AddCode(strCode, "iCol.ColumnWidth = " + action.ActValue, ns);
                     break;
 
                 case Enum_Actions_Column.CopyPaste:
@@ -527,7 +527,7 @@ namespace ValneTec.Forms
 
                 case Enum_Actions_Row.Resize:
                     // ActValue is written without quotes and must be a numeric row height.
-                    strCode = StringUtils.AddCode(strCode, string.Format("{0}.Height = ", rng) + action.ActValue, ns);
+                    strCode = StringUtils.AddCode(strCode, string.Format("{0}.RowHeight = ", rng) + action.ActValue, ns);
                     break;
 
                 case Enum_Actions_Row.CopyPaste:
