@@ -48,7 +48,7 @@ namespace ValneTec.Forms
                     strCode = StringUtils.AddCode(strCode, "iRow.AutoFit", ns, 1);
                     break;
                 case Enum_Actions_Row.Resize:
-                    strCode = StringUtils.AddCode(strCode, "iRow.Height = " + action.ActValue, ns, 1);
+                    strCode = StringUtils.AddCode(strCode, "iRow.RowHeight = " + action.ActValue, ns, 1);
                     break;
                 case Enum_Actions_Row.CopyPaste:
                 case Enum_Actions_Row.CutPaste:
@@ -169,6 +169,7 @@ namespace ValneTec.Forms
                     strCode = StringUtils.AddCode(strCode, "    SaveSheet(ws, ActiveWorkbook.Path,  \".xlsx\"))", ns, 1);
                     break;
                 case Enum_Actions_Sheet.FreezePanes:
+                    strCode = StringUtils.AddCode(strCode, "ws.Activate", ns, 1);
                     strCode = StringUtils.AddCode(strCode, "With ActiveWindow", ns, 1);
                     // Any existing freeze is cleared first so that the new split row and column
                     // take effect; the split counts come from the offsets the user entered.
@@ -236,9 +237,9 @@ namespace ValneTec.Forms
                 case Enum_Actions_Workbook.MergeSheetsToActiveWorkbook:
                     strCode = StringUtils.AddCode(strCode, "Dim sht As Worksheet", ns, 1);
                     strCode = StringUtils.AddCode(strCode, "For Each sht In wb.Worksheets", ns, 1);
-                    // The sheet index is counted in ActiveWorkbook while the copy still targets
-                    // ThisWorkbook's sheets.
-                    strCode = StringUtils.AddCode(strCode, "sht.Copy After:= ThisWorkbook.Worksheets(ActiveWorkbook.Worksheets.Count)", ns + 4, 1);
+                    // The sheet index is counted in ActiveWorkbook and the copy targets
+                    // ActiveWorkbook's sheets.
+                    strCode = StringUtils.AddCode(strCode, "sht.Copy After:= ActiveWorkbook.Worksheets(ActiveWorkbook.Worksheets.Count)", ns + 4, 1);
                     strCode = StringUtils.AddCode(strCode, "Next sht", ns, 1);
                     break;
                 case Enum_Actions_Workbook.CloseWithSaving:
@@ -350,7 +351,7 @@ namespace ValneTec.Forms
                     strCode = StringUtils.AddCode(strCode, "pvt.TableRange1.Select", ns, 1);
                     break;
                 case Enum_Actions_PivotTable.Refresh:
-                    strCode = StringUtils.AddCode(strCode, "pvt.TableRange1.Refresh", ns, 1);
+                    strCode = StringUtils.AddCode(strCode, "pvt.RefreshTable", ns, 1);
                     break;
                 case Enum_Actions_PivotTable.RunMacro:
                     strCode = StringUtils.AddCode(strCode, action.Macro, ns, 1);
