@@ -158,12 +158,12 @@ namespace ValneTec.Forms
                     strCode = "WorksheetFunction.CountIf(rngLoop, Cell.Value) > 1";
                     break;
                 case Enum_Criteria_Item_Cell.PositiveNumber:
-                    // The macro's And does not short-circuit, so Cell.Value > 0 is still evaluated
-                    // when the value is not numeric.
-                    strCode = "IsNumeric(Cell.Value) And Cell.Value > 0";
+                    // The macro's And does not short-circuit, so the IIf puts 0 in place of a
+                    // non-numeric value before it is compared.
+                    strCode = "IsNumeric(Cell.Value) And IIf(IsNumeric(Cell.Value), Cell.Value, 0) > 0";
                     break;
                 case Enum_Criteria_Item_Cell.NegativeNumber:
-                    strCode = "IsNumeric(Cell.Value) And Cell.Value < 0";
+                    strCode = "IsNumeric(Cell.Value) And IIf(IsNumeric(Cell.Value), Cell.Value, 0) < 0";
                     break;
                 case Enum_Criteria_Item_Cell.MisspelledWords:
                     // CheckSpelling returns True when the word is spelled correctly, so Not
@@ -381,8 +381,13 @@ namespace ValneTec.Forms
                 {
                     // Each comma-separated name gets its own test and the tests are joined with "
                     // Or ", so "Data,Report" with Equals gives (ws.Name = "Data" Or ws.Name =
-                    // "Report"). With a negated comparison the Or join makes the whole test true
-                    // whenever any one name fails to match.
+                    // "Report"). With a negated comparison the tests are joined with " And "
+                    // instead, so none of the named sheets matches.
+                    Enum_Comparison_Name cmpName = (Enum_Comparison_Name)(criteria.CmpIndex);
+                    string strJoin = (cmpName == Enum_Comparison_Name.DoesNotEqual ||
+                                      cmpName == Enum_Comparison_Name.DoesNotBeginWith ||
+                                      cmpName == Enum_Comparison_Name.DoesNotEndWith ||
+                                      cmpName == Enum_Comparison_Name.DoesNotContain) ? " And " : " Or ";
                     string[] aValue = StringUtils.SplitByComma(crtValue);
                     strCode = "";
                     foreach (string i in aValue)
@@ -390,9 +395,9 @@ namespace ValneTec.Forms
                         // The loop reuses crtValue for the current piece, so after the loop it no
                         // longer holds the full user text.
                         crtValue = i;
-                        // " Or " goes in only between terms, never before the first, because
+                        // The joiner goes in only between terms, never before the first, because
                         // strCode starts empty and grows by one term per name.
-                        if (strCode != "") strCode += " Or ";
+                        if (strCode != "") strCode += strJoin;
                         switch ((Enum_Comparison_Name)(criteria.CmpIndex))
                         {
                             case Enum_Comparison_Name.Equals:
@@ -421,7 +426,7 @@ namespace ValneTec.Forms
                                 break;
                         }
                     }
-                    // The joined Or chain is wrapped in parentheses so it stays one unit when the
+                    // The joined chain is wrapped in parentheses so it stays one unit when the
                     // caller combines it with other criteria using And.
                     strCode = string.Format("({0})", strCode);
                 }
