@@ -332,7 +332,7 @@ namespace ValneTec.Forms
                             // Criterion 3 opens the chain only when neither earlier slot opened
                             // it. If either one is a real condition, an If is already open and
                             // this becomes an ElseIf.
-                            if ((strCrtCode1 == "*") && (strCrtCode2 == "*"))
+                            if ((strCrtCode1 == "*") && (strCrtCode2 == "*" || strCrtCode2 == ""))
                             {
                                 //如果条件语句1和2为空，则生成判断条件语句
                                 strCode = StringUtils.AddCode(strCode, "If " + strCrtCode3 + " Then", ns, 1);
@@ -348,7 +348,9 @@ namespace ValneTec.Forms
                         }
                     }
                     //--- END ----
-                    strCode = StringUtils.AddCode(strCode, "End If", ns, 1);
+                    if ((strCrtCode1 != "*") || (strCrtCode2 != "" && strCrtCode2 != "*")
+                        || (strCrtCode3 != "" && strCrtCode3 != "*"))
+                        strCode = StringUtils.AddCode(strCode, "End If", ns, 1);
                 }
                 else     //有一个满足时即可，循环执行下一个
                 {
