@@ -316,6 +316,10 @@ namespace ValneTec.Forms
             e.Graphics.CompositingMode = System.Drawing.Drawing2D.CompositingMode.SourceOver;
             e.Graphics.DrawImage(tmp2, 0, 0);
             e.Graphics.DrawImage(tmp1, 0, 0);
+            tmp1.Dispose();
+            tmp2.Dispose();
+            tb1.Dispose();
+            image.Dispose();
 
             // The border is drawn last so it sits on top of both fills.
             ControlPaint.DrawBorder(e.Graphics,
