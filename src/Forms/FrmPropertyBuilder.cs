@@ -190,7 +190,8 @@ namespace ValneTec.Forms
 
         /// <summary>
         /// Makes the three scope boxes behave like radio buttons, except that unchecking the
-        /// checked one leaves none selected; the chosen scope is not read when the code is built.
+        /// checked one leaves none selected; the chosen scope is used for the generated procedures,
+        /// and Public when none is checked.
         /// </summary>
         private void ChkScope_Click(object sender, EventArgs e)
         {
@@ -241,6 +242,7 @@ namespace ValneTec.Forms
             string sDataType = cbxDataType.Text.Trim();
             string sPrefix = StringUtils.GetPrefixOfType(sDataType);
             string sAssignType = StringUtils.GetAssignType(sDataType);
+            string sScope = chkScopePrivate.Checked ? "Private" : (chkScopeFriend.Checked ? "Friend" : "Public");
 
             //Create Private Variable
             string sCode1 = string.Format("{0} {1}{2} As {3}", "Private",
@@ -253,7 +255,7 @@ namespace ValneTec.Forms
             string sSet = (chkCreateSet.Checked ? "Set " : "");
             if (chkCreateGet.Checked)
             {
-                sCode2 += string.Format("Public Property {0} {1}() As {2}", "Get", sName, sDataType);
+                sCode2 += string.Format("{3} Property {0} {1}() As {2}", "Get", sName, sDataType, sScope);
                 // Get uses "Set " only when Set is chosen, as object assignment in VBA requires
                 // it, e.g. "Set Name = objName".
                 sCode2 =  sCode2 + Environment.NewLine + string.Format("{0}{1} = {2}{3}", sSet, sName, sPrefix, sName);
@@ -266,7 +268,7 @@ namespace ValneTec.Forms
             {
                 // A line break is added only when earlier procedures exist, so the block never
                 // starts with an empty line.
-                sCode2 = sCode2 + (sCode2 != "" ? Environment.NewLine : "") + string.Format("Public Property {0} {1}(rData As {2})", "Let", sName, sDataType);
+                sCode2 = sCode2 + (sCode2 != "" ? Environment.NewLine : "") + string.Format("{3} Property {0} {1}(rData As {2})", "Let", sName, sDataType, sScope);
                 sCode2 = sCode2 + Environment.NewLine + string.Format("{0}{1} = rData", sPrefix, sName);
                 sCode2 = sCode2 + Environment.NewLine + "End Property";
             }
@@ -274,7 +276,7 @@ namespace ValneTec.Forms
             //Property Set
             if (chkCreateSet.Checked)
             {
-                sCode2 = sCode2 + (sCode2 != "" ? Environment.NewLine: "") + string.Format("Public Property {0} {1}(rData As {2})", "Set", sName, sDataType);
+                sCode2 = sCode2 + (sCode2 != "" ? Environment.NewLine: "") + string.Format("{3} Property {0} {1}(rData As {2})", "Set", sName, sDataType, sScope);
                 sCode2 = sCode2 + Environment.NewLine + string.Format("Set {0}{1} = rData", sPrefix, sName);
                 sCode2 = sCode2 + Environment.NewLine + "End Property";
             }
