@@ -60,9 +60,9 @@ namespace ValneTec.Forms
             string s = cbxWorkbook.Text;
             Workbook workBook = connect.GetWorkbookByName(s);
             lstSheet.Items.Clear();
-            // Iterates Sheets as Worksheet, so a workbook that also holds chart sheets can fail
-            // the cast here.
-            foreach (Worksheet ws in workBook.Sheets)
+            // Iterates Worksheets only, so chart sheets in the workbook are not listed
+            // here.
+            foreach (Worksheet ws in workBook.Worksheets)
             {
                 lstSheet.Items.Add(ws.Name);
             }
