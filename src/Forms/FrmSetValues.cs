@@ -260,10 +260,10 @@ namespace ValneTec.Forms
 
         private void UpdateRangeText(Excel.Worksheet sht, Excel.Range selection)
         {
-            // The result has the form SheetName!$A$1:$B$3, built from the sheet name and the
-            // A1-style address of the selection.
-            strRange = String.Format("{0}!{1}",
-                           sht.Name,
+            // The result has the form 'SheetName'!$A$1:$B$3, built from the quoted sheet name and
+            // the A1-style address of the selection.
+            strRange = String.Format("'{0}'!{1}",
+                           sht.Name.Replace("'", "''"),
                            selection.get_Address(Type.Missing, Type.Missing,
                                                  XlReferenceStyle.xlA1,
                                                  Type.Missing, Type.Missing));

@@ -1510,8 +1510,9 @@ namespace ValneTec.Utils
         }
 
         /// <summary>
-        /// For example, "Data!$A$1:$B$2" gives Sheets("Data").Range("A1:B2"). With bIsSingle set,
-        /// only the part before ":" is kept, giving Range("A1").
+        /// For example, "Data!$A$1:$B$2" gives Sheets("Data").Range("A1:B2"), and a quoted name
+        /// such as 'My Data' loses its quotes. With bIsSingle set, only the part before ":" is
+        /// kept, giving Range("A1").
         /// </summary>
         public static string GetRangeCodeFromRangeString(string strRange, bool bIsSingle = false)
         {
@@ -1520,7 +1521,7 @@ namespace ValneTec.Utils
             int pos = strRange.IndexOf("!");
             if (pos != -1)
             {
-                sheetname = strRange.Substring(0, pos).Trim();
+                sheetname = strRange.Substring(0, pos).Trim().Trim('\'').Replace("''", "'");
                 strRange = strRange.Substring(pos + 1);
             }
 
@@ -1546,7 +1547,7 @@ namespace ValneTec.Utils
 
             int pos = strRange.IndexOf("!");
             if (pos != -1)
-                sheetname = strRange.Substring(0, pos).Trim();
+                sheetname = strRange.Substring(0, pos).Trim().Trim('\'').Replace("''", "'");
 
             return sheetname;
         }
