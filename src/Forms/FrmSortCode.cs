@@ -51,6 +51,7 @@ namespace ValneTec.Forms {
 		private int minIndex = -1;
 		private int maxIndex = -1;
 		private int sortColumn = -1;
+		private SortOrder sortOrder = SortOrder.None;
 		private string strHead = "";
 
 		public FrmSortCode() {
@@ -77,7 +78,7 @@ namespace ValneTec.Forms {
 					element = new string[5];
 				}
 				line = lines[i];
-				// Lines are stored trimmed, so the rebuilt code loses its indentation.
+				// Lines are trimmed for parsing only; the stored code keeps its indentation.
 				line = line.Trim();
 				string restLine;
 				if (StringUtils.IsProcedureStart(line, out restLine)) {
@@ -153,10 +154,10 @@ namespace ValneTec.Forms {
 				// Lines before the first procedure start are kept in strHead and written first
 				// when the code is rebuilt.
 				if (bHead) {
-					strHead += line + Environment.NewLine;
+					strHead += lines[i] + Environment.NewLine;
 				} else {
 					// Each line from a procedure start up to the next one belongs to that element.
-					element[colCode] += line + Environment.NewLine;
+					element[colCode] += lines[i] + Environment.NewLine;
 				}
 				// The element still being collected is added only at the last line.
 				if (i == lines.Length - 1) {
@@ -346,15 +347,16 @@ namespace ValneTec.Forms {
         private void LvCodeElement_ColumnClick(object sender, ColumnClickEventArgs e) {
 			if (e.Column != sortColumn) {
 				sortColumn = e.Column;
-				lvCodeElement.Sorting = SortOrder.Ascending;
+				sortOrder = SortOrder.Ascending;
 			} else {
-				if (lvCodeElement.Sorting == SortOrder.Ascending)
-					lvCodeElement.Sorting = SortOrder.Descending;
+				if (sortOrder == SortOrder.Ascending)
+					sortOrder = SortOrder.Descending;
 				else
-					lvCodeElement.Sorting = SortOrder.Ascending;
+					sortOrder = SortOrder.Ascending;
 			}
+			this.lvCodeElement.ListViewItemSorter = new ListViewItemComparer(e.Column, sortOrder);
 			lvCodeElement.Sort();
-			this.lvCodeElement.ListViewItemSorter = new ListViewItemComparer(e.Column, lvCodeElement.Sorting);
+			this.lvCodeElement.ListViewItemSorter = null;
 		}
 		
 		private void BtnOK_Click(object sender, EventArgs e) {
