@@ -463,6 +463,8 @@ namespace ValneTec.Forms {
             string[] lines = strBody.GetLines();
 
             nLineDefault = -1;
+            nLineMouse = -1;
+            nColMouse = -1;
 
             //展開場所を決める
             for (int i = 0; i < lines.Count(); i++) {
@@ -540,8 +542,8 @@ namespace ValneTec.Forms {
                 cbxProcedure.Text = curProcName;
             }
             else {
-                // This fails on an empty procedure list.
-                cbxProcedure.SelectedIndex = 0;
+                // An empty procedure list has no first entry to select.
+                if (cbxProcedure.Items.Count > 0) cbxProcedure.SelectedIndex = 0;
             }
 
             // Called directly because setting Text may not raise TextChanged when the same
@@ -855,6 +857,10 @@ namespace ValneTec.Forms {
         }
 
         private void ChkLocation_CheckedChanged(object sender, EventArgs e) {
+            if (!chkLocation.Checked) {
+                nLineMouse = -1;
+                nColMouse = -1;
+            }
             GenerateCode();
         }
 
