@@ -50,7 +50,7 @@ namespace ValneTec
                             if (start.Contains(":"))
                             {
                                 int index = start.IndexOf(":", 0);
-                                start = start.Substring(1, index - 1);
+                                start = start.Substring(0, index);
                             }
 
                             // The column part is whatever is left after removing digits and minus
@@ -67,7 +67,7 @@ namespace ValneTec
                             if (end.Contains(":"))
                             {
                                 int index = end.IndexOf(":", 0);
-                                end = end.Substring(1, index - 1);
+                                end = end.Substring(index + 1);
                             }
 
                             // The end cell is split the same way as the start cell, with the same
@@ -352,7 +352,8 @@ namespace ValneTec
                             if (chkDefineCriteria.Checked)
                             {
                                 strCode = StringUtils.AddCode(strCode, "Dim nRowOffset As Long", nIndentLen);
-                                strCode = StringUtils.AddCode(strCode, "Dim i As Long", nIndentLen);
+                                if (nIndex == -1)
+                                    strCode = StringUtils.AddCode(strCode, "Dim i As Long", nIndentLen);
                             }
                                 
                         }
@@ -483,7 +484,8 @@ namespace ValneTec
                             if (chkDefineCriteria.Checked)
                             {
                                 strCode = StringUtils.AddCode(strCode, "Dim nColOffset As Long", nIndentLen);
-                                strCode = StringUtils.AddCode(strCode, "Dim i As Long", nIndentLen);
+                                if (nIndex == -1)
+                                    strCode = StringUtils.AddCode(strCode, "Dim i As Long", nIndentLen);
                             }
                             
                         }
