@@ -883,7 +883,7 @@ namespace ValneTec.UserCtrl
                         tblMain.ColumnStyles[CI_Color].SizeType = SizeType.Percent;
                         tblMain.ColumnStyles[CI_Color].Width = 0;
                     }
-                    else
+                    else if (loopType != Utils.Enum_Loops.Cells || idx != (int)Utils.Enum_Actions_Cell.Comment)
                     {
                         tblMain.ColumnStyles[CI_Action].SizeType = SizeType.Percent;
                         tblMain.ColumnStyles[CI_Action].Width = 35;
