@@ -368,7 +368,7 @@ namespace ValneTec.UserCtrl
         /// Returns the index a control would get when its siblings are ordered top to bottom, then
         /// left to right. It counts siblings that sit higher, or on the same Top but further left.
         /// For example, with siblings at (Top 0, Left 10), (Top 0, Left 50) and (Top 20, Left 0),
-        /// the results are 0, 1 and 2. Two siblings with equal Top and Left get the same index.
+        /// the results are 0, 1 and 2. Two siblings with equal Top and Left are ordered by name.
         /// </summary>
         private short GetAutoTabIndex(Microsoft.Vbe.Interop.Forms.Frame frm, Microsoft.Vbe.Interop.Forms.Control ctrl)
         {
@@ -383,6 +383,8 @@ namespace ValneTec.UserCtrl
                     else if (curCtrl.Top == ctrl.Top)
                     {
                         if (curCtrl.Left < ctrl.Left)
+                            nIndex++;
+                        else if (curCtrl.Left == ctrl.Left && string.CompareOrdinal(curCtrl.Name, ctrl.Name) < 0)
                             nIndex++;
                     }
                 }
@@ -410,6 +412,8 @@ namespace ValneTec.UserCtrl
                 else if (curCtrl.Top == ctrl.Top)
                 {
                     if (curCtrl.Left < ctrl.Left)
+                        nIndex++;
+                    else if (curCtrl.Left == ctrl.Left && string.CompareOrdinal(curCtrl.Name, ctrl.Name) < 0)
                         nIndex++;
                 }
             }

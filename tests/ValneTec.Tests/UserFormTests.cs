@@ -168,6 +168,11 @@ namespace ValneTec.Tests
                 Assert.Equal(new[] { "TextBox1", "Label1", "CommandButton1" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
                 Assert.Equal(new short[] { 1, 0, 2 }, new[] { "Label1", "TextBox1", "CommandButton1" }.Select(n => Ctl(form, n).TabIndex));
                 Assert.True(Ctl(form, "Label1").InSelection);
+
+                // Two controls in the same place are ordered by name.
+                Ctl(form, "CommandButton1").Left = Ctl(form, "TextBox1").Left;
+                Click(tabOrder, "tsbAuto");
+                Assert.Equal(new short[] { 2, 1, 0 }, new[] { "Label1", "TextBox1", "CommandButton1" }.Select(n => Ctl(form, n).TabIndex));
             }
         }
 
