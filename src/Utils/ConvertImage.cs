@@ -148,18 +148,17 @@ namespace ValneTec.Utils
         /// </summary>
         public static IPictureDisp GetMask(System.Drawing.Bitmap image)
         {
-            System.Drawing.Imaging.BitmapData bmpData = image.LockBits(new Rectangle(0, 0, image.Width, image.Height), System.Drawing.Imaging.ImageLockMode.ReadWrite, image.PixelFormat);
-            // The buffer includes stride padding, so for some widths the count of pixels read can
-            // differ from Width * Height.
+            System.Drawing.Imaging.BitmapData bmpData = image.LockBits(new Rectangle(0, 0, image.Width, image.Height), System.Drawing.Imaging.ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+            // The buffer is locked as 32-bit ARGB, so rows carry no padding and the count of
+            // pixels read equals Width * Height.
             byte[] byteArray = new byte[bmpData.Stride * image.Height];
             Marshal.Copy(bmpData.Scan0, byteArray, 0, byteArray.Length);
             image.UnlockBits(bmpData);
-            int pixelSize = Image.GetPixelFormatSize(image.PixelFormat);
+            int pixelSize = Image.GetPixelFormatSize(bmpData.PixelFormat);
             int x = 0;
             int y = 0;
             Bitmap retImg = new Bitmap(image.Width, image.Height);
-            // Steps one pixel at a time by the format's byte size: 32 bits gives 4 bytes. Formats
-            // under 8 bits would step by 0 and never advance.
+            // Steps one pixel at a time by the format's byte size: 32 bits gives 4 bytes.
             for (int i = 0; i < byteArray.Length; i += (pixelSize/8))
             {
                 byte[] pixel = new byte[3];
