@@ -346,6 +346,8 @@ namespace ValneTec.Utils
                     typeName = varDesc.Substring(idx + 3).Trim();
                 }
 
+                varName = System.Text.RegularExpressions.Regex.Replace(varName, @"^(?:(?:Optional|ByVal|ByRef)\s+)+", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+
                 CsVariable variable = new CsVariable(varName, typeName);
 
                 // Record variable on the position
@@ -483,7 +485,7 @@ namespace ValneTec.Utils
 
         /// <summary>
         /// Tries ", name As type", then "name As type,", then the bare text, so a list entry loses
-        /// its comma with it. The match ignores case and has no word boundaries, so the same text
+        /// its comma with it. The match ignores case and, for a name with a type, has no word boundaries, so the same text
         /// inside a longer name is removed as well.
         /// </summary>
         private string RemoveSameVariables(List<CsVariable> lstVariable)
@@ -495,6 +497,7 @@ namespace ValneTec.Utils
                 string strType = variable.Type;
                 // Escaped so that brackets and dots in names or types match literally.
                 string strText = System.Text.RegularExpressions.Regex.Escape(strName + (strType == "" ? "" : " As " + strType));
+                if (strType == "") strText = @"(?<=\b(?:Dim|Public|Private)\s+(?:[^\r\n]*,\s*)?)" + strText + @"(?=[ \t]*(?:[,:'\r\n]|\z))";
 
                 strCode = System.Text.RegularExpressions.Regex.Replace(strCode, ", " + strText, "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 strCode = System.Text.RegularExpressions.Regex.Replace(strCode, strText + ",", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);

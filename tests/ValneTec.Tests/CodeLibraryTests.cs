@@ -92,6 +92,12 @@ namespace ValneTec.Tests
                 host.Pane.SetSelection(2, 1, 2, 1);
                 ((ToolStripMenuItem)menu.Items[0]).PerformClick();
                 Assert.Equal("Sub A()\r\nIf x > 0 Then\r\n    Debug.Print \"positive\"\r\nEnd If\r\n\r\nEnd Sub", host.Code.TrimEnd());
+
+                // A snippet declaring a variable the procedure already has loses that declaration alone.
+                host.Code = "Sub B()\n    Dim i\n\nEnd Sub\n";
+                host.Pane.SetSelection(3, 1, 3, 1);
+                host.Call("InsertLine", host.Pane, "Dim i\r\nFor i = 1 To 3\r\nNext i\r\n");
+                Assert.Equal("Sub B()\r\n    Dim i\r\n    For i = 1 To 3\r\n    Next i\r\n\r\nEnd Sub", host.Code.TrimEnd());
             }
         }
 
