@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using ValneTec.UserCtrl;
@@ -96,13 +97,12 @@ namespace ValneTec.Utils
 
                     if (tempStr.Length > 0)
                     {
-                        // With an "A1:B5" style entry only the part before the colon is kept.
-                        // Substring starts at 1, so the first character is dropped too, e.g.
-                        // "$A$1:$B$5" becomes "A$1".
+                        // With an "A1:B5" style entry only the part before the colon is kept,
+                        // e.g. "$A$1:$B$5" becomes "$A$1".
                         if (tempStr.Contains(":"))
                         {
                             idx_ = tempStr.IndexOf(":", 0);
-                            tempStr = tempStr.Substring(1, idx_ - 1);
+                            tempStr = tempStr.Substring(0, idx_);
                         }
                         // Keeps every character that is not a digit or '-', so "B12" gives column
                         // "B". A '$' would also stay in the column part.
@@ -113,15 +113,15 @@ namespace ValneTec.Utils
                             first_c = tempStr.Replace(first_r, "");      // 'Start Cell' Row
                     }
 
-                    // Same split for the end cell; the special "Last ..." texts contain no colon
-                    // and run through it harmlessly, since end_r itself is only compared
-                    // afterwards.
+                    // Same split for the end cell, but of an "A1:B5" entry the part after the colon
+                    // is kept; the special "Last ..." texts contain no colon and run through it
+                    // harmlessly, since end_r itself is only compared afterwards.
                     if (end_r.Length > 0)
                     {
                         if (end_r.Contains(":"))
                         {
                             idx_ = end_r.IndexOf(":", 0);
-                            end_r = end_r.Substring(1, idx_ - 1);
+                            end_r = end_r.Substring(idx_ + 1);
                         }
                         end_c = new string(end_r.Where(c => (c != '-' && (c < '0' || c > '9'))).ToArray());     // 'End Cell' Column
                         if (end_c != "")
@@ -135,7 +135,7 @@ namespace ValneTec.Utils
                         // Finds the last filled row by jumping up from the sheet's final row
                         // (1048576) in the start column; nLastRow is declared only when actIndex
                         // is not -1.
-                        strCode = StringUtils.AddCode(strCode, "nLastRow = Range(" + StringUtils.PutQuote(first_r + "1048576") + ").End(xlUp).Row", ns);
+                        strCode = StringUtils.AddCode(strCode, "nLastRow = ws.Range(" + StringUtils.PutQuote(first_r + "1048576") + ").End(xlUp).Row", ns);
                         // Produces a range string such as "A2:A" & nLastRow, joined inside the
                         // VBA.
                         strRange = StringUtils.PutQuote(tempStr + ":" + first_r) + " & nLastRow";
@@ -144,7 +144,7 @@ namespace ValneTec.Utils
                     {
                         // Same idea across the row: jumps left from column XFD, the sheet's last
                         // column, in the start row.
-                        strCode = StringUtils.AddCode(strCode, "nLastCol = Range(" + StringUtils.PutQuote("XFD" + first_c) + ").End(xlToLeft).Column", ns);
+                        strCode = StringUtils.AddCode(strCode, "nLastCol = ws.Range(" + StringUtils.PutQuote("XFD" + first_c) + ").End(xlToLeft).Column", ns);
                         strCode = StringUtils.AddCode(strCode, "Dim colLetter as String", ns);
                         // Turns the column number into its letters: splitting "$D$1" on "$" gives
                         // index 1 = "D".
@@ -159,9 +159,12 @@ namespace ValneTec.Utils
                     }
                     else
                     {
-                        // Otherwise the typed range text is used as is; a fixed End Cell value is
-                        // not added in this branch.
-                        strRange = StringUtils.PutQuote(through.TxtRangeText.Trim());
+                        // Otherwise a fixed End Cell value is joined to the start cell; with no
+                        // End Cell the typed range text is used as is.
+                        if (end_r.Length > 0)
+                            strRange = StringUtils.PutQuote(tempStr + ":" + end_c + end_n);
+                        else
+                            strRange = StringUtils.PutQuote(through.TxtRangeText.Trim());
                     }
 
 
@@ -423,13 +426,13 @@ namespace ValneTec.Utils
                     // 0.5 does not. The two tests are identical.
                     step_is_int = ((nStep == (int)nStep) || (nStep == (int)(nStep))) ? true : false;
 
-                    // Start and end are written with double.ToString, so a value such as 1.5
-                    // prints with the local decimal separator.
-                    string strRange_ = "For n = " + nStartNo.ToString() + " To " + nEndNo.ToString();
+                    // Start and end are written with the invariant culture, so a value such as
+                    // 1.5 always prints with a dot.
+                    string strRange_ = "For n = " + nStartNo.ToString(CultureInfo.InvariantCulture) + " To " + nEndNo.ToString(CultureInfo.InvariantCulture);
                     // Step 1 is left out because VBA steps by 1 by default; a whole step prints
                     // without decimals, e.g. "Step 2", and a fractional one as typed, e.g. "Step
                     // 0.5".
-                    string strStep_ = (step_is_int && nStep == 1) ? "" : " Step " + (step_is_int ? ((int)nStep).ToString() : nStep.ToString());
+                    string strStep_ = (step_is_int && nStep == 1) ? "" : " Step " + (step_is_int ? ((int)nStep).ToString() : nStep.ToString(CultureInfo.InvariantCulture));
 
                     // The counter variable m is declared and zeroed only for the Count action.
                     bool bCounter = (action.ActIndex == (int)Enum_Actions_Number.Count);
@@ -790,8 +793,8 @@ namespace ValneTec.Utils
                     break;
 
                 case Enum_Actions_Sheet.FreezePanes:
-                    // ActiveWindow is used without first activating ws, so it acts on whichever
-                    // window is active.
+                    // Freeze panes belong to the window, so the sheet is activated first.
+                    strCode = StringUtils.AddCode(strCode, "ws.Activate", ns);
                     strCode = StringUtils.AddCode(strCode, "With ActiveWindow", ns);
                     strCode = StringUtils.AddCode(strCode, "    If .FreezePanes Then .FreezePanes = False", ns);
                     // SplitColumn takes the column offset and SplitRow the row offset, the reverse
@@ -941,7 +944,7 @@ namespace ValneTec.Utils
                     strCode = StringUtils.AddCode(strCode, "pvt.TableRange1.Select", ns);
                     break;
                 case Enum_Actions_PivotTable.Refresh:
-                    strCode = StringUtils.AddCode(strCode, "pvt.TableRange1.Refresh", ns);
+                    strCode = StringUtils.AddCode(strCode, "pvt.RefreshTable", ns);
                     break;
                 
                 case Enum_Actions_PivotTable.RunMacro:
