@@ -83,7 +83,7 @@ namespace ValneTec.Utils
                             "'3. Save As 'your_file_name.vba' to the directory:";
                 nodeExample.InnerText = example;
 
-                xmlDoc.Save(path);
+                Save(path);
             }
         }
 
