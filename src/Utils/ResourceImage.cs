@@ -73,8 +73,8 @@ namespace ValneTec.Utils
             if (faceid == "") return null;
             Image imgPic = GetImageByFaceID(faceid,"p");
             Image imgMask = GetImageByFaceID(faceid, "m");
-            if (imgPic == null) return null;
-            // imgMask can still be null here if only the picture resource exists.
+            if (imgPic == null || imgMask == null) return null;
+            // Both the picture and the mask resource exist here.
             return GetImageFromPictureAndMask(imgPic, imgMask);
 
         }
