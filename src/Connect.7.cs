@@ -6,7 +6,7 @@ using PelneLia.Interop.Extensibility;
 using System;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using Exceller = Microsoft.Office.Interop.Excel;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace ValneTec
 {
@@ -32,12 +32,12 @@ namespace ValneTec
                 wsOut.Cells[num, i].Font.Bold = true;
             }
             num += 1L;
-            foreach (Exceller.Worksheet @White in wb.Worksheets)
+            foreach (Excel.Worksheet ws in wb.Worksheets)
             {
-                foreach (Exceller.Shape shape in @White.Shapes)
+                foreach (Excel.Shape shape in ws.Shapes)
                 {
                     ShapeError shapeErrorOnShape = GetErrorOnShape(shape, true);
-                    LogShapeError(logfile, @White, shape, shapeErrorOnShape);
+                    LogShapeError(logfile, ws, shape, shapeErrorOnShape);
                     // A name or action error skips both listing and remapping for this shape, but
                     // its group items are still walked below, based only on ErrorOnGroupItems.
                     if (!shapeErrorOnShape.ErrorOnName && !shapeErrorOnShape.ErrorOnAction)
@@ -48,7 +48,7 @@ namespace ValneTec
                             // Only the unquoted "BookName!" prefix is removed before the procedure
                             // name is extracted.
                             string shapeProcName = GetShapeProcName(shape.OnAction.Replace(wb.Name + "!", ""));
-                            string name2 = @White.Name;
+                            string name2 = ws.Name;
                             AddShapeProc(name, shapeProcName, name2);
                             wsOut.Cells[num, 1].Value = name;
                             // The row records OnAction as it was before the remap below, so the
@@ -84,17 +84,17 @@ namespace ValneTec
                             // group item is listed, that row is overwritten with its own values,
                             // including column 4.
                             wsOut.Cells[num, 4].Value = "group";
-                            foreach (Exceller.Shape shape2 in shape.GroupItems)
+                            foreach (Excel.Shape shape2 in shape.GroupItems)
                             {
                                 shapeErrorOnShape = GetErrorOnShape(shape2, true);
-                                LogShapeError(logfile, @White, shape2, shapeErrorOnShape);
+                                LogShapeError(logfile, ws, shape2, shapeErrorOnShape);
                                 // Group items are listed unless they have an action error; a name
                                 // error alone does not exclude them.
                                 if (!shapeErrorOnShape.ErrorOnAction && shape2.OnAction != "")
                                 {
                                     string name3 = shape2.Name;
                                     string shapeProcName2 = GetShapeProcName(shape2.OnAction.Replace(wb.Name + "!", ""));
-                                    string name4 = @White.Name;
+                                    string name4 = ws.Name;
                                     AddShapeProc(name3, shapeProcName2, name4);
                                     wsOut.Cells[num, 1].Value = name3;
                                     wsOut.Cells[num, 2].Value = shape2.OnAction;
@@ -113,17 +113,17 @@ namespace ValneTec
                                     {
                                         // Only two levels of grouping are walked; any groups
                                         // inside this level are not descended into.
-                                        foreach (Exceller.Shape shape3 in shape2.GroupItems)
+                                        foreach (Excel.Shape shape3 in shape2.GroupItems)
                                         {
                                             // This level passes false to GetErrorOnShape, whereas
                                             // the outer levels pass true.
                                             shapeErrorOnShape = GetErrorOnShape(shape3, false);
-                                            LogShapeError(logfile, @White, shape3, shapeErrorOnShape);
+                                            LogShapeError(logfile, ws, shape3, shapeErrorOnShape);
                                             if (!shapeErrorOnShape.ErrorOnAction && shape3.OnAction != "")
                                             {
                                                 string name5 = shape3.Name;
                                                 string shapeProcName3 = GetShapeProcName(shape3.OnAction.Replace(wb.Name + "!", ""));
-                                                string name6 = @White.Name;
+                                                string name6 = ws.Name;
                                                 AddShapeProc(name5, shapeProcName3, name6);
                                                 wsOut.Cells[num, 1].Value = name5;
                                                 wsOut.Cells[num, 2].Value = shape3.OnAction;
