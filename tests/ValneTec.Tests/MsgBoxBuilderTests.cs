@@ -87,7 +87,7 @@ namespace ValneTec.Tests
         {
             using (var host = new Host())
             {
-                // The arguments of Select File, Select Folder, Select Files and Save As (Connect.16.cs).
+                // The arguments of Select File, Select Folder, Select Files and Save As (Connect.ToolbarButtonHandlers.cs).
                 var cases = new[] {
                     (type: 0, multi: false, dialog: "msoFileDialogFilePicker", extra: ".AllowMultiSelect = False"),
                     (type: 1, multi: false, dialog: "msoFileDialogFolderPicker", extra: ".ButtonName = \"\""),
