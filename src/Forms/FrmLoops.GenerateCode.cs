@@ -35,7 +35,7 @@ namespace ValneTec
                 {
                     #region Cells
                     case Enum_Loops.Cells:
-                        string zzizy = "";
+                        string strRangeArgs = "";
                         string start = txtRange.Text.Trim();
                         string startCol = "A";
                         string startRow = "1";
@@ -178,7 +178,7 @@ namespace ValneTec
                             // The VBA range address is built as a quoted prefix joined with the
                             // runtime value of nLastRow. For example, it yields "...:A" &
                             // nLastRow.
-                            zzizy = StringUtils.PutQuote(start + ":" +startCol) + " & nLastRow";
+                            strRangeArgs = StringUtils.PutQuote(start + ":" +startCol) + " & nLastRow";
 
                         } else if (cbxEndCell.Items.Count > 1 && end.ToLower() == cbxEndCell.Items[1].ToString().ToLower())
                         {
@@ -188,21 +188,21 @@ namespace ValneTec
                             // column. Splitting "$AB$1" on "$" gives "", "AB", "1", so element (1)
                             // is the letter.
                             strCode = StringUtils.AddCode(strCode, "colLetter = Split(Cells(1, nLastCol).Address, " + StringUtils.PutQuote("$") + ")(1)", nIndentLen);
-                            zzizy = StringUtils.PutQuote(start + ":") + " & colLetter & " + StringUtils.PutQuote(startRow);
+                            strRangeArgs = StringUtils.PutQuote(start + ":") + " & colLetter & " + StringUtils.PutQuote(startRow);
                         
                         } else if (cbxEndCell.Items.Count > 0 && end.ToLower() == cbxEndCell.Items[0].ToString().ToLower())
                         {
                             // Item 0 means "to the last used cell". The range is then given as two
                             // corners: the typed start text and the sheet's last used cell.
-                            zzizy = StringUtils.PutQuote(txtRange.Text.Trim()) + ", ws.UsedRange.SpecialCells(xlCellTypeLastCell)";
+                            strRangeArgs = StringUtils.PutQuote(txtRange.Text.Trim()) + ", ws.UsedRange.SpecialCells(xlCellTypeLastCell)";
                          } else
                         {                        
                             // In every other case the end text is used as a literal cell
                             // reference, for example "A1:D20".
-                            zzizy = StringUtils.PutQuote(start + ":" + end);
+                            strRangeArgs = StringUtils.PutQuote(start + ":" + end);
                         }
 
-                        string strRange = "ws.Range(" + zzizy + ")";
+                        string strRange = "ws.Range(" + strRangeArgs + ")";
 
                         #region "Add code if NOT generating with criteria"
                         if (!chkDefineCriteria.Checked)

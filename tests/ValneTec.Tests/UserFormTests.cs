@@ -17,7 +17,7 @@ using static ValneTec.Tests.Host;
 
 namespace ValneTec.Tests
 {
-    /// <summary>Issue 13: the UserForm builder, the TabIndex Order window, Copy/Paste Special and the Events popup.</summary>
+    /// <summary>The UserForm builder, the TabIndex Order window, Copy/Paste Special and the Events popup.</summary>
     public class UserFormTests
     {
         static void Click(object o, string button) => Get<ToolStripButton>(o, button).PerformClick();
