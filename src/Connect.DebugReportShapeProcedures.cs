@@ -20,18 +20,18 @@ namespace ValneTec
             // the previous one in lstShapeProc.
             this.lstShapeProc.Clear();
             // Headers go on row 2 and listed shapes start on row 3; row 1 is never written here.
-            long num = 2L;
-            wsOut.Cells[num, 1].Value = "Shape Name";
-            wsOut.Cells[num, 2].Value = "OnAction";
-            wsOut.Cells[num, 3].Value = "Procedure";
-            wsOut.Cells[num, 4].Value = "Shape Type";
-            wsOut.Cells[num, 5].Value = "Shape Sheet";
-            wsOut.Cells[num, 6].Value = "Shape Group Name";
+            long row = 2L;
+            wsOut.Cells[row, 1].Value = "Shape Name";
+            wsOut.Cells[row, 2].Value = "OnAction";
+            wsOut.Cells[row, 3].Value = "Procedure";
+            wsOut.Cells[row, 4].Value = "Shape Type";
+            wsOut.Cells[row, 5].Value = "Shape Sheet";
+            wsOut.Cells[row, 6].Value = "Shape Group Name";
             for (int i = 1; i <= 6; i++)
             {
-                wsOut.Cells[num, i].Font.Bold = true;
+                wsOut.Cells[row, i].Font.Bold = true;
             }
-            num += 1L;
+            row += 1L;
             foreach (Excel.Worksheet ws in wb.Worksheets)
             {
                 foreach (Excel.Shape shape in ws.Shapes)
@@ -44,20 +44,20 @@ namespace ValneTec
                     {
                         if (shape.OnAction != "")
                         {
-                            string name = shape.Name;
+                            string shapeName = shape.Name;
                             // Only the unquoted "BookName!" prefix is removed before the procedure
                             // name is extracted.
                             string shapeProcName = GetShapeProcName(shape.OnAction.Replace(wb.Name + "!", ""));
-                            string name2 = ws.Name;
-                            AddShapeProc(name, shapeProcName, name2);
-                            wsOut.Cells[num, 1].Value = name;
+                            string sheetName = ws.Name;
+                            AddShapeProc(shapeName, shapeProcName, sheetName);
+                            wsOut.Cells[row, 1].Value = shapeName;
                             // The row records OnAction as it was before the remap below, so the
                             // report shows the old macro name.
-                            wsOut.Cells[num, 2].Value = shape.OnAction;
-                            wsOut.Cells[num, 3].Value = shapeProcName;
-                            wsOut.Cells[num, 4].Value = "shape";
-                            wsOut.Cells[num, 5].Value = name2;
-                            num += 1L;
+                            wsOut.Cells[row, 2].Value = shape.OnAction;
+                            wsOut.Cells[row, 3].Value = shapeProcName;
+                            wsOut.Cells[row, 4].Value = "shape";
+                            wsOut.Cells[row, 5].Value = sheetName;
+                            row += 1L;
                         }
                         // An exact match on the quoted form is required, e.g.
                         // "'Book.xlsm'!SendSheet". Any other spelling of the reference is left
@@ -83,7 +83,7 @@ namespace ValneTec
                             // "group" goes on the next free row, which is not advanced here. If a
                             // group item is listed, that row is overwritten with its own values,
                             // including column 4.
-                            wsOut.Cells[num, 4].Value = "group";
+                            wsOut.Cells[row, 4].Value = "group";
                             foreach (Excel.Shape shape2 in shape.GroupItems)
                             {
                                 shapeErrorOnShape = GetErrorOnShape(shape2, true);
@@ -92,19 +92,19 @@ namespace ValneTec
                                 // error alone does not exclude them.
                                 if (!shapeErrorOnShape.ErrorOnAction && shape2.OnAction != "")
                                 {
-                                    string name3 = shape2.Name;
+                                    string shapeName = shape2.Name;
                                     string shapeProcName2 = GetShapeProcName(shape2.OnAction.Replace(wb.Name + "!", ""));
-                                    string name4 = ws.Name;
-                                    AddShapeProc(name3, shapeProcName2, name4);
-                                    wsOut.Cells[num, 1].Value = name3;
-                                    wsOut.Cells[num, 2].Value = shape2.OnAction;
-                                    wsOut.Cells[num, 3].Value = shapeProcName2;
-                                    wsOut.Cells[num, 4].Value = "sub-shape";
-                                    wsOut.Cells[num, 5].Value = name4;
+                                    string sheetName = ws.Name;
+                                    AddShapeProc(shapeName, shapeProcName2, sheetName);
+                                    wsOut.Cells[row, 1].Value = shapeName;
+                                    wsOut.Cells[row, 2].Value = shape2.OnAction;
+                                    wsOut.Cells[row, 3].Value = shapeProcName2;
+                                    wsOut.Cells[row, 4].Value = "sub-shape";
+                                    wsOut.Cells[row, 5].Value = sheetName;
                                     // Column 6 holds the parent group's name, so every item can be
                                     // traced back to its top-level group.
-                                    wsOut.Cells[num, 6].Value = shape.Name;
-                                    num += 1L;
+                                    wsOut.Cells[row, 6].Value = shape.Name;
+                                    row += 1L;
                                 }
                                 if (!shapeErrorOnShape.ErrorOnGroupItems)
                                 {
@@ -121,17 +121,17 @@ namespace ValneTec
                                             LogShapeError(logfile, ws, shape3, shapeErrorOnShape);
                                             if (!shapeErrorOnShape.ErrorOnAction && shape3.OnAction != "")
                                             {
-                                                string name5 = shape3.Name;
+                                                string shapeName = shape3.Name;
                                                 string shapeProcName3 = GetShapeProcName(shape3.OnAction.Replace(wb.Name + "!", ""));
-                                                string name6 = ws.Name;
-                                                AddShapeProc(name5, shapeProcName3, name6);
-                                                wsOut.Cells[num, 1].Value = name5;
-                                                wsOut.Cells[num, 2].Value = shape3.OnAction;
-                                                wsOut.Cells[num, 3].Value = shapeProcName3;
-                                                wsOut.Cells[num, 4].Value = "sub-sub-shape";
-                                                wsOut.Cells[num, 5].Value = name6;
-                                                wsOut.Cells[num, 6].Value = shape2.Name;
-                                                num += 1L;
+                                                string sheetName = ws.Name;
+                                                AddShapeProc(shapeName, shapeProcName3, sheetName);
+                                                wsOut.Cells[row, 1].Value = shapeName;
+                                                wsOut.Cells[row, 2].Value = shape3.OnAction;
+                                                wsOut.Cells[row, 3].Value = shapeProcName3;
+                                                wsOut.Cells[row, 4].Value = "sub-sub-shape";
+                                                wsOut.Cells[row, 5].Value = sheetName;
+                                                wsOut.Cells[row, 6].Value = shape2.Name;
+                                                row += 1L;
                                             }
                                         }
                                     }
