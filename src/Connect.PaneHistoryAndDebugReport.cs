@@ -24,8 +24,8 @@ public partial class Connect
             {
                 // The text is lower-cased, so the placeholder must be written in lower case to
                 // match.
-                var aa = codePaneA.CodeModule[i, 1].ToLower();
-                if (aa.IndexOf(strDeleteStr) != -1) {
+                var lineText = codePaneA.CodeModule[i, 1].ToLower();
+                if (lineText.IndexOf(strDeleteStr) != -1) {
                     // The line after the placeholder is deleted too, but only when one exists, to
                     // avoid deleting past the end of the module.
                     if ((i + 1) <= codePaneA.CodeModule.CountOfLines) {

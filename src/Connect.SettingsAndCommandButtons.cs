@@ -318,19 +318,19 @@ public partial class Connect : IDTExtensibility2
 	{
 		object app = App;
 		dynamic version = ((dynamic)app).version;
-		string aa = string.Format("SOFTWARE\\WOW6432Node\\Microsoft\\Office\\{0}\\Outlook", version);
-		string bb = "";
-		Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(aa);
+		string keyPath = string.Format("SOFTWARE\\WOW6432Node\\Microsoft\\Office\\{0}\\Outlook", version);
+		string bitness = "";
+		Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(keyPath);
 		if(registryKey != null)
 		{
-            var ob = registryKey.GetValue("Bitness");
-            if (ob != null)
+            var value = registryKey.GetValue("Bitness");
+            if (value != null)
             {
-                bb = ob.ToString();
+                bitness = value.ToString();
             }
 		}
 
-		return (bb == "x64");
+		return (bitness == "x64");
 	}
 
 	private bool UpdateCodeExplorer()
