@@ -591,7 +591,7 @@ public partial class Connect : PelneLia.Interop.Extensibility.IDTExtensibility2
             }
             // The DeleteLines call goes through the _CodeModule interface, so the module must also
             // implement that interface or the cast throws.
-            if (nEmptyCount > nMax) ((_CodeModule) mCode).DeleteLines(nLine, 1);
+            if (nEmptyCount > nMax) mCode.DeleteLines(nLine, 1);
             else nLine++;
         }
     }
@@ -877,14 +877,14 @@ public partial class Connect : PelneLia.Interop.Extensibility.IDTExtensibility2
                       blnIndentCase, blnAlignContinuations, blnIgnoreOperators, blnAlignDims, AlignDimsLength, blnAlignCommentsWithCode,
                       nEndOfLineCommentStyle, IAlignInColumnLength, blnAutoIndentForInserting);
         // clear all code
-        ((_CodeModule) mCode).DeleteLines(1, mCode.CountOfLines);
+        mCode.DeleteLines(1, mCode.CountOfLines);
         // insert the formatted code
         mCode.InsertLines(1, strCode);
         // removed the last empty line if necessary
         string[] strLines = StringUtils.GetLines(strCode);
         // If the formatted text ends in a blank line, InsertLines leaves one extra empty line, and
         // it is deleted here.
-        if (strLines[strLines.Count() - 1].Trim() == "") ((_CodeModule) mCode).DeleteLines(mCode.CountOfLines, 1);
+        if (strLines[strLines.Count() - 1].Trim() == "") mCode.DeleteLines(mCode.CountOfLines, 1);
     }
     #endregion
 

@@ -890,7 +890,7 @@ namespace ValneTec
 			// An empty result means no change, so the module is kept as it was.
 			if (sCode == "") return;
 
-			((PelneLia.Interop.VBAExtensibility._CodeModule)codePane.CodeModule).DeleteLines(1, codePane.CodeModule.CountOfLines);
+			codePane.CodeModule.DeleteLines(1, codePane.CodeModule.CountOfLines);
 
 			// The module is replaced wholesale, then blank lines are trimmed and the code is
 			// re-indented. That order matters because sorting can leave stray breaks.
