@@ -768,11 +768,11 @@ namespace ValneTec
                         // the type of n and whether the step is printed as a whole number.
                         bIsLong = (c == (int)c && c == (int)c);
 
-                        string strHead = "For n = " + a.ToString() + " To " + b.ToString();
+                        string strHead = "For n = " + a.ToString(System.Globalization.CultureInfo.InvariantCulture) + " To " + b.ToString(System.Globalization.CultureInfo.InvariantCulture);
                         // A step of exactly 1 is left out because VBA defaults to it. For example,
                         // a start of 2, an end of 20 and a step of 3 give "For n = 2 To 20 Step
-                        // 3", and a step of 0.5 keeps its decimal form.
-                        string strStep = (bIsLong && c == 1) ? "" : " Step " + (bIsLong ? ((int)c).ToString() : c.ToString());
+                        // 3", and a step of 0.5 keeps its decimal form, always with a dot.
+                        string strStep = (bIsLong && c == 1) ? "" : " Step " + (bIsLong ? ((int)c).ToString() : c.ToString(System.Globalization.CultureInfo.InvariantCulture));
                         // The counters m1 to m3 are declared and zeroed only for action slots set
                         // to index 1. Slots 2 and 3 also have to be enabled, while slot 1 is
                         // checked on its index alone.
