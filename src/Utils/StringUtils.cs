@@ -1516,19 +1516,13 @@ namespace ValneTec.Utils
         /// </summary>
         public static string GetRangeCodeFromRangeString(string strRange, bool bIsSingle = false)
         {
-            string sheetname = "";
-
-            int pos = strRange.IndexOf("!");
-            if (pos != -1)
-            {
-                sheetname = strRange.Substring(0, pos).Trim().Trim('\'').Replace("''", "'");
-                strRange = strRange.Substring(pos + 1);
-            }
+            string sheetname = ExtractSheetNameFromRangeAddress(strRange);
+            strRange = ExtractRangeStringFromRangeAddress(strRange);
 
             strRange = strRange.Replace("$", "");
             if (bIsSingle == true)
             {
-                pos = strRange.IndexOf(":");
+                int pos = strRange.IndexOf(":");
                 if (pos != -1)
                     strRange = strRange.Substring(0, pos);
             }
