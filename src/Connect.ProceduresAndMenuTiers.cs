@@ -150,16 +150,13 @@ namespace ValneTec
                         }
 
 
-                        //찾을 문자열에 대문자가 있을 경우, e.g. s = "Workbooks(\"wb.xlsT\")"
-                        //아래와 같이, 대상 문자열을 소문자로 바꾸고 검색해야 함
-                        s = s.ToLower();
-
                         // Placeholders are replaced by the variable names from the registry
                         // settings, so "Workbooks("wb.xlsm").Worksheets("ws_nm")" becomes "wb.ws"
-                        // before the collapse below.
-                        if (sWB != "") s = s.Replace(sWB.ToLower(), wb);
-                        if (sWS != "") s = s.Replace(sWS.ToLower(), ws);
-                        if (sRNG != "") s = s.Replace(sRNG.ToLower(), rng);
+                        // before the collapse below. They are matched in any case, as they were
+                        // found above; the rest of the snippet keeps its case.
+                        if (sWB != "") s = Microsoft.VisualBasic.Strings.Replace(s, sWB, wb, Compare: Microsoft.VisualBasic.CompareMethod.Text);
+                        if (sWS != "") s = Microsoft.VisualBasic.Strings.Replace(s, sWS, ws, Compare: Microsoft.VisualBasic.CompareMethod.Text);
+                        if (sRNG != "") s = Microsoft.VisualBasic.Strings.Replace(s, sRNG, rng, Compare: Microsoft.VisualBasic.CompareMethod.Text);
 
                         // Collapses "wb.ws" to "ws", because the Set line already qualifies the
                         // sheet with the workbook; for example "wb.ws.Range" becomes "ws.Range".

@@ -158,12 +158,13 @@ public partial class Connect : IDTExtensibility2
 			// continuation
 			if (bIsContinuatedLine)
 			{
-				if (!bIsInContinuation)
+				if (!bIsInContinuation || !bIsLastInContinuation)
 				{
 					bIsInContinuation = true;
 					// Continuation lines are aligned to the column where the first line's content
 					// starts, offset by this line's own indent. The column is fixed only on the
-					// first line of the run, so later continued lines keep the same anchor.
+					// first line of the run (the line above ends no continuation), so later
+					// continued lines keep the same anchor.
 					nContinuationStartCol = nThisIndents + StringUtils.GetContinuatedStartCol(strLine);
 				}
 			}
@@ -642,7 +643,7 @@ public partial class Connect : IDTExtensibility2
 					}
 
 					string strValue = "";
-					if(varItems[3] == "selectonce")
+					if(varItems.ElementAtOrDefault(3) == "selectonce")
 					{
 						FrmSelectSheets dlg = new FrmSelectSheets(this);
 						if(dlg.ShowDialog() == DialogResult.OK)
@@ -664,12 +665,12 @@ public partial class Connect : IDTExtensibility2
 					
 					// "defined" locks the criteria at the first entry. "selectonce" fills in the
 					// sheets picked in the selection dialog above.
-					if(varItems[3] == "defined")
+					if(varItems.ElementAtOrDefault(3) == "defined")
 					{
 						dlgLoop.IndexOfCriteria = 0;
 						dlgLoop.EnableCriteria = false;
 					}
-					else if(varItems[3] == "selectonce")
+					else if(varItems.ElementAtOrDefault(3) == "selectonce")
 					{
 						dlgLoop.IndexOfCriteria = 0;
 						dlgLoop.ValueOfCriteria = strValue;

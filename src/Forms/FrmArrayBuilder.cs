@@ -184,9 +184,10 @@ namespace ValneTec.Forms
 						//rowIndex = rowIndex + 1
 						nIndentation += 4;
 						// Each step writes the counter before using it, so both counters start at
-						// 1 on their first pass.
+						// 1 on their first pass; the column counter starts again on every row.
 						strCode = StringUtils.AddCode(strCode,
 							"rowIndex = rowIndex + 1", nIndentation);
+						strCode = StringUtils.AddCode(strCode, "colIndex = 0", nIndentation);
 						//For Each col In row.Columns
 						strCode = StringUtils.AddCode(strCode, "For Each col In row.Columns", 4);
 						//colIndex = colIndex + 1

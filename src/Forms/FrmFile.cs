@@ -1102,10 +1102,10 @@ namespace ValneTec.Forms
 			strCode=strCode.AddCode("Do While strFileName <> "+"".PutQuote(),ns);
 			ns=ns+4;
 			// Dir accepts only one pattern, so for Excel plus CSV the pattern stays "*.*" and the
-			// two extensions are tested here with Like.
+			// extensions are tested here with Like, where "?" needs a character: .xls on its own.
 			if (fileCriteria==FileCriteria.ExcelAndCsvFiles)
 			{
-				strCode=strCode.AddCode("If (strFileName Like "+ "*.xls?".PutQuote()+ ") Or (strFileName Like "+ "*.csv".PutQuote()+") Then",ns);
+				strCode=strCode.AddCode("If (strFileName Like "+ "*.xls".PutQuote()+ ") Or (strFileName Like "+ "*.xls?".PutQuote()+ ") Or (strFileName Like "+ "*.csv".PutQuote()+") Then",ns);
 				ns=ns+4;
 			}
 			strCode=strCode.AddCode("strFullName = strPath + strFileName",ns,2);

@@ -1049,7 +1049,7 @@ namespace ValneTec.Forms {
 			this.lvProperty.Location = new System.Drawing.Point(6, 26);
 			this.lvProperty.MultiSelect = false;
 			this.lvProperty.Name = "lvProperty";
-			this.lvProperty.Size = new System.Drawing.Size(427, 220);
+			this.lvProperty.Size = new System.Drawing.Size(662, 120);
 			this.lvProperty.TabIndex = 3;
 			this.lvProperty.UseCompatibleStateImageBehavior = false;
 			this.lvProperty.View = System.Windows.Forms.View.Details;
@@ -1278,9 +1278,9 @@ namespace ValneTec.Forms {
 			this.groupBox4.Controls.Add(this.label3);
 			this.groupBox4.Controls.Add(this.lvActions);
 			this.groupBox4.Controls.Add(this.tabAction);
-			this.groupBox4.Location = new System.Drawing.Point(6, 26);
+			this.groupBox4.Location = new System.Drawing.Point(6, 150);
 			this.groupBox4.Name = "groupBox4";
-			this.groupBox4.Size = new System.Drawing.Size(662, 454);
+			this.groupBox4.Size = new System.Drawing.Size(662, 336);
 			this.groupBox4.TabIndex = 7;
 			this.groupBox4.TabStop = false;
 			// 
@@ -1329,7 +1329,7 @@ namespace ValneTec.Forms {
 			this.lvActions.Location = new System.Drawing.Point(6, 142);
 			this.lvActions.MultiSelect = false;
 			this.lvActions.Name = "lvActions";
-			this.lvActions.Size = new System.Drawing.Size(553, 300);
+			this.lvActions.Size = new System.Drawing.Size(553, 186);
 			this.lvActions.TabIndex = 10;
 			this.lvActions.UseCompatibleStateImageBehavior = false;
 			this.lvActions.View = System.Windows.Forms.View.Details;

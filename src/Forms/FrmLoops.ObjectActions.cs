@@ -476,9 +476,8 @@ namespace ValneTec.Forms
                     break;
                 case Enum_Actions_ExternalLinks.FindAndReplace:
                     // The old link is swapped for the same text with every occurrence of the find
-                    // string replaced; this line reads the array a, so the surrounding loop must
-                    // supply a under that name.
-                    strCode = StringUtils.AddCode(strCode, "ActiveWorkbook.ChangeLink a(i), Replace(a(i), " + StringUtils.PutQuote(action.ActFindString) + ", " + StringUtils.PutQuote(action.ActReplaceString) + ")", ns, 1);
+                    // string replaced; like BreakLink, this reads the loop's ar array at index i.
+                    strCode = StringUtils.AddCode(strCode, "ActiveWorkbook.ChangeLink ar(i), Replace(ar(i), " + StringUtils.PutQuote(action.ActFindString) + ", " + StringUtils.PutQuote(action.ActReplaceString) + ")", ns, 1);
                     break;
                 case Enum_Actions_ExternalLinks.RunMacro:
                     strCode = StringUtils.AddCode(strCode, action.Macro, ns, 1);

@@ -666,14 +666,14 @@ namespace ValneTec.UserCtrl
                 // These actions work from a start range and a paste type. && binds tighter than
                 // ||, so each loop type pairs only with its own actions.
                 if (LoopType == Utils.Enum_Loops.Cells
-                    && (idx == (int)Utils.Enum_Actions_Cell.Highlight
-                    || idx == (int)Utils.Enum_Actions_Cell.Style)
+                    && (idx == (int)Utils.Enum_Actions_Cell.CopyPaste
+                    || idx == (int)Utils.Enum_Actions_Cell.CutPaste)
                     || LoopType == Utils.Enum_Loops.Rows
-                    && (idx == (int)Utils.Enum_Actions_Row.NoUsed
-                    || idx == (int)Utils.Enum_Actions_Row.Hide)
+                    && (idx == (int)Utils.Enum_Actions_Row.CopyPaste
+                    || idx == (int)Utils.Enum_Actions_Row.CutPaste)
                     || (LoopType == Utils.Enum_Loops.Columns
-                    && (idx == (int)Utils.Enum_Actions_Column.NoUsed
-                    || idx == (int)Utils.Enum_Actions_Column.Hide))
+                    && (idx == (int)Utils.Enum_Actions_Column.CopyPaste
+                    || idx == (int)Utils.Enum_Actions_Column.CutPaste))
                     )
                 {
                     // A selection is taken from Excel only once. After that, rngSelection keeps
@@ -838,8 +838,13 @@ namespace ValneTec.UserCtrl
                     else if ((loopType == Utils.Enum_Loops.Cells && idx == (int)Utils.Enum_Actions_Cell.Highlight)
                         || (loopType == Utils.Enum_Loops.Rows && idx == (int)Utils.Enum_Actions_Row.Highlight)
                         || (loopType == Utils.Enum_Loops.Columns && idx == (int)Utils.Enum_Actions_Column.Highlight)
+                        || (loopType == Utils.Enum_Loops.Cells && idx == (int)Utils.Enum_Actions_Cell.Style)
                         )
                     {
+                        // Style shows its list of styles where Highlight shows the colour.
+                        bool bStyle = loopType == Utils.Enum_Loops.Cells && idx == (int)Utils.Enum_Actions_Cell.Style;
+                        tblMain.ColumnStyles[CI_Style].Width = bStyle ? 65 : 0;
+
                         tblMain.ColumnStyles[CI_Action].SizeType = SizeType.Percent;
                         tblMain.ColumnStyles[CI_Action].Width = 35;
 
@@ -856,7 +861,7 @@ namespace ValneTec.UserCtrl
                         tblMain.ColumnStyles[CI_SubFunc].Width = 0;
 
                         tblMain.ColumnStyles[CI_Color].SizeType = SizeType.Percent;
-                        tblMain.ColumnStyles[CI_Color].Width = 65;
+                        tblMain.ColumnStyles[CI_Color].Width = bStyle ? 0 : 65;
 
                     }
                     else if (loopType == Utils.Enum_Loops.Shapes
@@ -943,16 +948,16 @@ namespace ValneTec.UserCtrl
             // Only the start-range actions have their value box checked as a cell address. It must
             // list the same actions as the condition in AdjustActionControls.
             if ((LoopType == Utils.Enum_Loops.Cells
-                 && (idx == (int)Utils.Enum_Actions_Cell.Highlight
-                  || idx == (int)Utils.Enum_Actions_Cell.Style)
+                 && (idx == (int)Utils.Enum_Actions_Cell.CopyPaste
+                  || idx == (int)Utils.Enum_Actions_Cell.CutPaste)
                  )
              || (LoopType == Utils.Enum_Loops.Rows
-                 && (idx == (int)Utils.Enum_Actions_Row.NoUsed
-                  || idx == (int)Utils.Enum_Actions_Row.Hide)
+                 && (idx == (int)Utils.Enum_Actions_Row.CopyPaste
+                  || idx == (int)Utils.Enum_Actions_Row.CutPaste)
                  )
              || (LoopType == Utils.Enum_Loops.Columns
-                 && (idx == (int)Utils.Enum_Actions_Column.NoUsed
-                  || idx == (int)Utils.Enum_Actions_Column.Hide)
+                 && (idx == (int)Utils.Enum_Actions_Column.CopyPaste
+                  || idx == (int)Utils.Enum_Actions_Column.CutPaste)
                  )
                 )
             {

@@ -107,6 +107,19 @@ namespace ValneTec.Tests
         }
 
         [Fact]
+        public void ATwoDimensionalArrayReadInALoopStartsItsColumnCounterOnEachRow()
+        {
+            using (var host = new Host())
+            {
+                var dlg = Open(host, 0, "Variant", "B2:C3", "rbRead");
+                string[] lines = Insert(host, dlg);
+                int row = System.Array.IndexOf(lines, "        rowIndex = rowIndex + 1");
+                Assert.Equal(new[] { "        colIndex = 0", "        For Each col In row.Columns", "            colIndex = colIndex + 1",
+                    "            myArray(rowIndex, colIndex) = col.Value" }, lines.Skip(row + 1).Take(4));
+            }
+        }
+
+        [Fact]
         public void ASpecialButtonInsertsTheSnippetItShowsOnHover()
         {
             using (var host = new Host())

@@ -118,13 +118,17 @@ namespace ValneTec.Tests
 
                 // With replacement enabled, a "Current ..." snippet becomes the declared variables.
                 RegEdit.SetEnable_RPLC("True");
+                string loop;
                 try
                 {
                     text = (string)host.Call("PlaceholderReplace", Path.Combine(host.Field<string>("ObjectsFolder"), "Current WB WS Rng"));
+                    // Any other snippet keeps its own text, in its own case, after them.
+                    loop = (string)host.Call("PlaceholderReplace", Path.Combine(host.Field<string>("ForsLoopsFolder2"), "Loop Through Cells"));
                 }
                 finally { RegEdit.SetEnable_RPLC("false"); }
                 Assert.Equal(new[] { "Dim wb As Workbook", "Dim ws As Worksheet", "Dim rng As Range", "Set wb = Workbooks(\"Book1\")",
                     "Set ws = wb.Worksheets(\"Sheet1\")", "Set rng = ws.Range(\"$B$2:$C$3\")", "" }, text.Split(new[] { Environment.NewLine }, StringSplitOptions.None));
+                Assert.EndsWith("Dim rng As Range\r\nFor Each rng In rng.Cells\r\n    Debug.Print rng.Value\r\nNext rng", loop);
             }
         }
 

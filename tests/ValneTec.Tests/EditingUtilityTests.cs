@@ -140,6 +140,11 @@ namespace ValneTec.Tests
                 host.Code = Messy;
                 Button(host, "_buttonAutoIndent").Execute();
                 Assert.Equal("Option Explicit\r\n\r\n\r\n\r\nSub A()\r\n    x = 1\r\n    \r\n    \r\n    If x Then\r\n        y = 2\r\n    End If\r\nEnd Sub\r\n\r\n\r\nFunction B()\r\n    B = 1\r\nEnd Function", host.Code.TrimEnd());
+
+                // Each continued statement aligns to its own first line, also right after another one.
+                host.Code = "Sub A()\nx = aa _\n+ b\nyyyy = c _\n+ d\nEnd Sub\n";
+                Button(host, "_buttonAutoIndent").Execute();
+                Assert.Equal("Sub A()\r\n    x = aa _\r\n      + b\r\n    yyyy = c _\r\n         + d\r\nEnd Sub", host.Code.TrimEnd());
             }
         }
 

@@ -33,6 +33,11 @@ namespace ValneTec.Tests
                 Assert.Contains("If (strFileName Like \"*.xlsx\") Then", code);
                 Assert.Contains("Set wb = Workbooks.Open(strFullName)", code);
                 Assert.Contains("wb.Close SaveChanges:=True", code);
+
+                // With CSV files too, Like lets .xls workbooks through as Dir's "*.xls?" does.
+                Get<ComboBox>(dlg, "cbxFileCriteria").SelectedIndex = (int)FileCriteria.ExcelAndCsvFiles;
+                Get<Button>(dlg, "btnInsert").PerformClick();
+                Assert.Contains("If (strFileName Like \"*.xls\") Or (strFileName Like \"*.xls?\") Or (strFileName Like \"*.csv\") Then", host.Code);
             }
         }
 

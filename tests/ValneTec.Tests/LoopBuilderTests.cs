@@ -104,6 +104,34 @@ namespace ValneTec.Tests
         }
 
         [Fact]
+        public void EachLoopActionShowsTheInputsItsCodeReads()
+        {
+            using (var host = Start())
+            {
+                host.Call("LoopsClick");
+                FrmLoops dlg = host.Field<FrmLoops>("dlgLoop");
+                LoopAction action = Get<LoopAction>(dlg, "loopAction1");
+
+                // Copy and paste read the start range, its sheet and the paste type.
+                dlg.IndexOfAction = (int)Enum_Actions_Cell.CopyPaste;
+                Assert.Contains("Set rngStart = Worksheets(\"Sheet1\").Range(\"A1\")", dlg.GeneratedCode);
+                Assert.Contains("rngStart.PasteSpecial xlPasteAll", dlg.GeneratedCode);
+                // A style is one of the workbook's styles; a highlight's colour comes from the colour picker.
+                dlg.IndexOfAction = (int)Enum_Actions_Cell.Style;
+                Assert.Contains(".Style = \"Normal\"", dlg.GeneratedCode);
+                dlg.IndexOfAction = (int)Enum_Actions_Cell.Highlight;
+                Assert.True(Get<TableLayoutPanel>(action, "tblMain").ColumnStyles[10].Width > 0); // the colour column
+
+                // An external link's find and replace changes the links the loop fetched.
+                dlg.IndexOfLoop = (int)Enum_Loops.ExternalLinks;
+                dlg.IndexOfAction = (int)Enum_Actions_ExternalLinks.FindAndReplace;
+                Get<TextBox>(action, "txtRowOffset").Text = "old";
+                Get<TextBox>(action, "txtColOffset").Text = "new";
+                Assert.Contains("ActiveWorkbook.ChangeLink ar(i), Replace(ar(i), \"old\", \"new\")", dlg.GeneratedCode);
+            }
+        }
+
+        [Fact]
         public void NewCustomBuilderMenuOpensTheBuilderItNamesPreset()
         {
             using (var host = Start())
