@@ -642,8 +642,9 @@ public partial class Connect : IDTExtensibility2
 							break;
 					}
 
+					string strCriteriaTag = varItems.Count() > 3 ? varItems[3] : "";
 					string strValue = "";
-					if(varItems.ElementAtOrDefault(3) == "selectonce")
+					if(strCriteriaTag == "selectonce")
 					{
 						FrmSelectSheets dlg = new FrmSelectSheets(this);
 						if(dlg.ShowDialog() == DialogResult.OK)
@@ -665,12 +666,12 @@ public partial class Connect : IDTExtensibility2
 					
 					// "defined" locks the criteria at the first entry. "selectonce" fills in the
 					// sheets picked in the selection dialog above.
-					if(varItems.ElementAtOrDefault(3) == "defined")
+					if(strCriteriaTag == "defined")
 					{
 						dlgLoop.IndexOfCriteria = 0;
 						dlgLoop.EnableCriteria = false;
 					}
-					else if(varItems.ElementAtOrDefault(3) == "selectonce")
+					else if(strCriteriaTag == "selectonce")
 					{
 						dlgLoop.IndexOfCriteria = 0;
 						dlgLoop.ValueOfCriteria = strValue;

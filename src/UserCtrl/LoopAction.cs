@@ -841,10 +841,7 @@ namespace ValneTec.UserCtrl
                         || (loopType == Utils.Enum_Loops.Cells && idx == (int)Utils.Enum_Actions_Cell.Style)
                         )
                     {
-                        // Style shows its list of styles where Highlight shows the colour.
                         bool bStyle = loopType == Utils.Enum_Loops.Cells && idx == (int)Utils.Enum_Actions_Cell.Style;
-                        tblMain.ColumnStyles[CI_Style].Width = bStyle ? 65 : 0;
-
                         tblMain.ColumnStyles[CI_Action].SizeType = SizeType.Percent;
                         tblMain.ColumnStyles[CI_Action].Width = 35;
 
@@ -861,7 +858,9 @@ namespace ValneTec.UserCtrl
                         tblMain.ColumnStyles[CI_SubFunc].Width = 0;
 
                         tblMain.ColumnStyles[CI_Color].SizeType = SizeType.Percent;
+                        // Style shows its list of styles where Highlight shows the colour.
                         tblMain.ColumnStyles[CI_Color].Width = bStyle ? 0 : 65;
+                        tblMain.ColumnStyles[CI_Style].Width = bStyle ? 65 : 0;
 
                     }
                     else if (loopType == Utils.Enum_Loops.Shapes
